@@ -1,0 +1,17 @@
+using System;
+using System.Windows.Forms;
+namespace WindowsFormsApplication1
+{
+    static class Program 
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            MainForm Fm = new MainForm();
+
+            Application.Run(Fm);
+        }
+    }
+}

@@ -1,0 +1,262 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Text;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Json;
+using System.IO;
+using System.Net.Sockets;
+using System.Diagnostics;
+using System.Threading;
+
+namespace WindowsFormsApplication1
+{
+    /// <summary>
+    /// Sends a JSON search command by UDP from every active IPv4 address and collects the Host
+    /// field of each JSON reply that arrives while it listens.
+    /// </summary>
+    class camSearchClass
+    {
+        /// <summary>
+        /// DataContractJsonSerializer writes the member name Command as the JSON key.
+        /// </summary>
+        [DataContract]
+        public class sendJsonData
+        {
+            string command_;
+            [DataMember]
+            public string Command
+            {
+                get { return command_; }
+                set { command_ = value; }
+            }
+        }
+
+        /// <summary>
+        /// Shape of a reply datagram; the listener reads Data.Host and Data.Port from it.
+        /// </summary>
+        [DataContract]
+        public class receiveJsonData
+        {
+            string requested_;
+            string result_;
+            Data data_;
+
+            [DataMember]
+            public string Requested
+            {
+                get { return requested_; }
+                set { requested_ = value; }
+            }
+
+            [DataMember]
+            public string Result
+            {
+                get { return result_; }
+                set { result_ = value; }
+            }
+
+            [DataMember(Name="Data")]
+            public Data Data
+            {
+                get { return data_; }
+                set { data_ = value; }
+            }
+        }
+
+        [DataContract]
+        public class Data
+        {
+            string cameraName_;
+            string scheme_;
+            string host_;
+            int port_;
+
+            [DataMember]
+            public string CameraName
+            {
+                get { return cameraName_; }
+                set { cameraName_ = value; }
+            }
+
+            [DataMember]
+            public string Scheme
+            {
+                get { return scheme_; }
+                set { scheme_ = value; }
+            }
+
+            [DataMember]
+            public string Host
+            {
+                get { return host_; }
+                set { host_ = value; }
+            }
+
+            [DataMember]
+            public int Port
+            {
+                get { return port_; }
+                set { port_ = value; }
+            }
+
+        }
+
+        private UdpClient sendUdp;
+
+        /// <summary>
+        /// Returns null when no local port is free or no reply arrived. Otherwise it returns one
+        /// host string per reply, in arrival order, with duplicates kept. It blocks the caller for
+        /// about twice timeOut_ milliseconds, so about 10 seconds with the default 5000.
+        /// </summary>
+        public string[] searchCamera(
+            string ipAddr_,
+            int sendPort_,
+            int receivePort_ = 50000,
+            short  timeToLive_ = 4,
+            int timeOut_ = 5000
+            )
+        {
+            // サーチした結果を配列で返す
+            string[] outputArray = new string[0];
+            ArrayList stringArray = new ArrayList(outputArray);
+
+            // 送信先のIP送信先ポート番号
+            IPAddress remoteIpAddr = IPAddress.Parse(ipAddr_);
+            int sendPort = sendPort_;
+
+            // 受信側ポート番号を確かめる。空いていればOK
+            int receivePort = receivePort_;
+            bool flag;
+
+            // Steps upward from receivePort_ past ports already held by UDP listeners. For
+            // example, with 50000 and 50001 taken, 50002 is used. Stopping at 65536 keeps the port
+            // inside the valid range.
+            do
+            {
+                var ipep1 = IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners();
+                flag = (from p in ipep1 where p.Port == receivePort select p).Count() == 1;
+                if (flag)
+                {
+                    receivePort++;
+                }
+                // ポート番号が無い時
+                if(receivePort == 65536)
+                {
+                    Debug.WriteLine("ポートが空いてない");
+                    return null;
+                }
+            } while (flag);
+            Debug.WriteLine("使用ポート:" + receivePort);
+
+            // TTL limits how many router hops the search datagram may cross; the default is 4.
+            short timeToLive = timeToLive_;
+
+            IPEndPoint remoteEP = new IPEndPoint(remoteIpAddr, sendPort);
+            IPEndPoint remoteEP1 = new IPEndPoint(IPAddress.Any, receivePort);
+
+
+            // 送信するデータのインスタンスを作る
+            sendJsonData sd = new sendJsonData();
+            // 送信するデータの初期設定(サーチする数だけ送る............)
+            DataContractJsonSerializer sendJS = new DataContractJsonSerializer(typeof(sendJsonData));
+            MemoryStream ms = new MemoryStream();
+            sd.Command = "Search_Everio2012Regular";
+
+            sendJS.WriteObject(ms, sd);
+            byte[] sendByte = ms.ToArray();
+
+            NetworkInterface[] adapters = NetworkInterface.GetAllNetworkInterfaces();
+
+            int adapterCount = adapters.Count();
+
+            // 指定された場所を除く、全てのIPアドレスでサーチをかける
+            for ( int i = 0; i < adapterCount; i++)
+            {
+                if (adapters[i].OperationalStatus == OperationalStatus.Up)
+                {
+                    System.Net.NetworkInformation.UnicastIPAddressInformationCollection uniCast = adapters[i].GetIPProperties().UnicastAddresses;
+                    for (int j = 0; j < uniCast.Count; j++)
+                    {
+                        IPAddress myIpAddr = uniCast[j].Address;
+                        if (myIpAddr.AddressFamily == AddressFamily.InterNetwork)
+                        {
+                            if (myIpAddr.ToString() != "127.0.0.1")
+                            {
+                                IPEndPoint localEP = new IPEndPoint(myIpAddr, receivePort);
+                                sendUdp = new System.Net.Sockets.UdpClient(localEP);
+                                sendUdp.Ttl = timeToLive;
+                                sendUdp.Send(sendByte, sendByte.Length, remoteEP);
+                            }
+                        }
+                    }
+                }
+            }
+            Debug.WriteLine(Encoding.UTF8.GetString(sendByte) + " を送信");
+
+            int i1 = 0;
+            int j1 = 0;
+            byte[] receivedByte = new byte[0];
+            DataContractJsonSerializer dcJS = new DataContractJsonSerializer(typeof(receiveJsonData));
+            //受信開始！！！
+            Thread listnerThread = new Thread(() =>
+            {
+                while (true)
+                {
+                    receivedByte = sendUdp.Receive(ref remoteEP1);
+                    ms.Write(receivedByte, 0, receivedByte.Length);
+                    // Rewind so ReadObject parses from the start of the datagram just written.
+                    ms.Seek(0, SeekOrigin.Begin);
+                    receiveJsonData receiveD = dcJS.ReadObject(ms) as receiveJsonData;
+                    Data receiveData = receiveD.Data;
+
+                    // Empty the buffer so the next datagram is not appended to this one.
+                    ms.SetLength(0);
+
+                    if (receivedByte.Length > 0)
+                    {
+                        stringArray.Add(receiveData.Host);
+                        j1++;
+                        Debug.WriteLine(receiveData.Host + ":" + receiveData.Port);
+                    }
+                    Thread.Sleep(5);
+                    i1++;
+                }
+            });
+            listnerThread.Start();
+            // １回目 送信から特定時間 受信を続ける
+            Thread.Sleep(timeOut_);
+            // Closing the socket ends the blocking Receive on the listener thread.
+            ms.Close();    // メモリストリームを閉じる。
+                               // 最後にクローズ
+            sendUdp.Close();
+            // 2回目
+            sendUdp.Close();
+            listnerThread.Abort();
+
+            // インスタンス・スレッドクリア
+            remoteEP = null;
+            remoteEP1 = null;
+            ms = null;
+            listnerThread = null;
+            sendUdp = null;
+            dcJS = null;
+            sd = null;
+            sendJS = null;
+
+            Thread.Sleep(timeOut_);
+            // j1 counts only non-empty datagrams, so zero means no host was collected.
+            if (j1 == 0)
+            {
+                return null;
+            }
+            else
+            {
+                outputArray = (string[])stringArray.ToArray(typeof(string));
+                return outputArray;
+            }
+        }
+    }
+}
