@@ -1110,7 +1110,7 @@ namespace WindowsFormsApplication1
             p.applicationPath = Application.ExecutablePath;
             // Keeps the directory of the executable including the trailing backslash. For example,
             // C:\app\viewer.exe gives C:\app\ and the settings file C:\app\setting_receive.xml.
-            p.applicationPath = p.applicationPath.Substring(0, p.applicationPath.LastIndexOf("\\") + 1);
+            p.applicationPath = p.applicationPath.Substring(0, p.applicationPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             p.settingFilePath = p.applicationPath + "setting_receive.xml";
             p.presetFilePath = p.applicationPath + "preset.xml";
 

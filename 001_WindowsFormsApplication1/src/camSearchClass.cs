@@ -32,7 +32,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         public string[] searchCamera(){
             // デフォルトのマルチキャストアドレスで検索する
-            return     searchCamera(MULTICAST_ADDRESS,MULTICAST_PORT , MULTICAST_SOURCE_PORT, MULTICAST_TIMETOLIVE, MULTICAST_TIMEOUT);
+            return     searchCamera(Properties.Settings.Default.SearchAddress,MULTICAST_PORT , MULTICAST_SOURCE_PORT, MULTICAST_TIMETOLIVE, MULTICAST_TIMEOUT);
         }
 
         // searchCamera実行メソッド

@@ -61,7 +61,7 @@ namespace WindowsFormsApplication1
 
             //読み取るxmlファイル名の生成
             string fileName = Application.ExecutablePath;
-            fileName = fileName.Substring(0, fileName.LastIndexOf("\\") + 1);//ディレクトリだけを抽出
+            fileName = fileName.Substring(0, fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);//ディレクトリだけを抽出
 
             fileName = fileName + "setting_receive.xml";
 
@@ -99,7 +99,7 @@ namespace WindowsFormsApplication1
 
             //書き込むxmlファイル名の生成
             string fileName = Application.ExecutablePath;
-            fileName = fileName.Substring(0, fileName.LastIndexOf("\\") + 1);//ディレクトリだけを抽出
+            fileName = fileName.Substring(0, fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);//ディレクトリだけを抽出
 
             fileName = fileName + "setting_receive.xml";
 
@@ -182,7 +182,7 @@ namespace WindowsFormsApplication1
 
                 //書き込むxmlファイル名の生成
                 string fileName = Application.ExecutablePath;
-                fileName = fileName.Substring(0, fileName.LastIndexOf("\\") + 1);//ディレクトリだけを抽出
+                fileName = fileName.Substring(0, fileName.LastIndexOf(Path.DirectorySeparatorChar) + 1);//ディレクトリだけを抽出
 
                 fileName = fileName + "setting_receive.xml";
 
@@ -506,7 +506,7 @@ namespace WindowsFormsApplication1
 
             string[] camList = null;
 
-            camList = cam.searchCamera("239.255.255.247", 7874, 50000, 4, 1000);
+            camList = cam.searchCamera(Properties.Settings.Default.SearchAddress, 7874, 50000, 4, 1000);
 
 
             if (camList == null)

@@ -21,7 +21,7 @@ namespace WindowsFormsApplication1
         private void HistoryForm_Load(object sender, EventArgs e)
         {
             string filePath = System.Windows.Forms.Application.ExecutablePath;
-            filePath = filePath.Substring(0, filePath.LastIndexOf("\\") + 1);
+            filePath = filePath.Substring(0, filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             string[] files = Directory.GetFiles(filePath, "Saved_*.jpg");
             ColumnHeader columnHeader1 = new ColumnHeader();
             columnHeader1.Text = "名前";

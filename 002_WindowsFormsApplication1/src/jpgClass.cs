@@ -39,7 +39,7 @@ namespace WindowsFormsApplication1
             // フォームのフルパスを所得
 
             string filePath = MainForm.Form1Instance.executablePath;
-            filePath = filePath.Substring(0, filePath.LastIndexOf("\\") + 1);
+            filePath = filePath.Substring(0, filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             string year = string.Format("{0:0000}", DateTime.Now.Year);
             string month = string.Format("{0:00}", DateTime.Now.Month);
             string date = string.Format("{0:00}", DateTime.Now.Day);

@@ -12,5 +12,13 @@ namespace WindowsFormsApplication1.Properties {
                 return defaultInstance;
             }
         }
+        // カメラ検索の送信先アドレス (既定はマルチキャストグループ)
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("239.255.255.247")]
+        public string SearchAddress {
+            get {
+                return ((string)(this["SearchAddress"]));
+            }
+        }
     }
 }
