@@ -174,12 +174,15 @@ namespace Tests
         }
 
         [Fact]
-        public void RecordStartsAndStops()
+        public void RecordStartsAndStopsAndTheStatusFollowsIt()
         {
             using (var camera = new Camera(0))
             using (var app = new Controller001())
             {
                 Assert.True(app.Receive(camera.Port));
+                // Long enough for the status thread's requests to use up the connections to the
+                // camera, were their replies never closed.
+                Ui.Wait(20000);
                 Ui.Click(app.Form, "button_REC_START");
                 Assert.True(Ui.Until(() => camera.Recording));
                 Assert.True(Ui.Until(() => app.Form.camStatuses[0].CamMotion != "Normal"));

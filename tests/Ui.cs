@@ -59,7 +59,7 @@ namespace Tests
             Wait(50);
         }
 
-        /// <summary>Holds a button down for the given time, as a mouse press does.</summary>
+        /// <summary>Holds a button down for the given time, as a mouse press does, and lets the release land.</summary>
         public static void Press(Control parent, string name, int milliseconds)
         {
             Control button = parent.Controls.Find(name, true).Single();
@@ -67,6 +67,7 @@ namespace Tests
             Invoke(button, "OnMouseDown", args);
             Wait(milliseconds);
             Invoke(button, "OnMouseUp", args);
+            Wait(300);
         }
 
         public static object Invoke(object target, string method, params object[] args)

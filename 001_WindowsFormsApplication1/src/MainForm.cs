@@ -69,9 +69,11 @@ namespace WindowsFormsApplication1
 
             // Hack code begin;
 
-            num_of_preset = 1;
-            // Presets live in a fixed array of 100 entries. num_of_preset starts at 1 because list
-            // index 0 holds the "(新規保存)" entry, and selecting it means "save as new".
+            num_of_preset = 0;
+            // Presets live in a fixed array of 100 entries. num_of_preset counts the stored
+            // presets, which sit at list and array indices 1 and up, as readPreset and
+            // deletePreset count them; list index 0 holds the "(新規保存)" entry, and selecting it
+            // means "save as new".
             preset_data = new PresetData_with_Name[100];
             presetList.SelectedIndex = 0;
 

@@ -412,6 +412,7 @@ namespace WindowsFormsApplication1
             }
             if(resStream != null){
                 int nLen = resStream.Read(bytesFromGetPTZ, 0, bytesFromGetPTZ.Count());
+                resStream.Close();
                 presetData = jcomm.getResponsePTZ(bytesFromGetPTZ, nLen);
             }
 
@@ -442,6 +443,7 @@ namespace WindowsFormsApplication1
             
             if(resStream != null){
                 int nLen = resStream.Read(bytesFromGetCamAutoStatus, 0, bytesFromGetCamAutoStatus.Count());
+                resStream.Close();
                 camAutoStatus = jcomm.getResponseCamAutoStatus(bytesFromGetCamAutoStatus, nLen);
             }
 
@@ -543,6 +545,7 @@ namespace WindowsFormsApplication1
             
             if(resStream != null){
                     int nLen = resStream.Read(bytesFromGetCamStatus, 0, bytesFromGetCamStatus.Count());
+                    resStream.Close();
                     camStatus = jcomm.getResponseCamStatus(bytesFromGetCamStatus, nLen);
             }
 
@@ -571,6 +574,7 @@ namespace WindowsFormsApplication1
 
             if(resStream != null){
                 int nLen = resStream.Read(bytes, 0, bytes.Count());
+                resStream.Close();
                 cam_featur_data = jcomm.getResponseCamFeature(bytes, nLen);
             }
 

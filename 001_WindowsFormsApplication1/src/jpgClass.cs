@@ -150,9 +150,9 @@ namespace WindowsFormsApplication1
             string  fileName_   =  "Saved_" + dateTimes_ + ".jpg";
 
             IEnumerable<string> fileList_   = Directory.GetFiles(path_, "Saved_*");
-            string[]            sortList_   = fileList_.ToArray();
+            string[]            sortList_   = fileList_.OrderBy(f => f).ToArray();
             
-            // When ten or more saved files exist, the first returned path is deleted before the
+            // When ten or more saved files exist, the oldest (first by name) is deleted before the
             // new one is written. This keeps the count around ten.
             if (fileList_.Count() >= 10)
             {
@@ -396,6 +396,7 @@ namespace WindowsFormsApplication1
                 // Thumbnails are 160x90, the same size muteVideoScreen uses for blanked
                 // thumbnails.
                 Image   image_  = createThumb(Image.FromStream(responceStream_), 160, 90);
+                responceStream_.Close();
 
                 if (MainForm.Form1Instance.cameraSettings[camera_].inversePicture)
                 {

@@ -62,13 +62,13 @@ namespace WindowsFormsApplication1
             keys.W_Zoom = (int)numericUpDown_W_Zoom.Value;
             keys.Center_Reset = (int)numericUpDown_Center_Reset.Value;
             MainForm.Form1Instance.padKeys = keys;
-            this.Dispose();
+            this.Close();
         }
 
         // Cancelボタン: 何も変更しない
         private void button_Cancel_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
            // Dispose

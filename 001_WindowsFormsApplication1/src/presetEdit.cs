@@ -68,14 +68,14 @@ namespace WindowsFormsApplication1
             // Written back to the index read in Load. The list box text is not changed here.
             MainForm.Form1Instance.preset_data[selectedIndex] = pre_data;
 
-            // Dispose closes the dialog. Cancel does the same without touching preset_data.
-            this.Dispose();
+            // Close ends the dialog. Cancel does the same without touching preset_data.
+            this.Close();
         }
 
         // Cancelボタンをクリックしたときの操作
         private void button_Cancel_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
 

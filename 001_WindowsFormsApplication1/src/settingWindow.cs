@@ -54,13 +54,13 @@ namespace WindowsFormsApplication1
             MainForm.Form1Instance.playSound = checkBox_playSound.Checked;
             MainForm.Form1Instance.overlayString = checkBox_overlayText.Checked;
             MainForm.Form1Instance.overlayStringData = textBox_overlayText.Text;
-            this.Dispose();
+            this.Close();
         }
 
         // Cancelボタン: 何も変更しない
         private void button_Cancel_Click(object sender, EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
 
            // Dispose

@@ -319,7 +319,7 @@ namespace WindowsFormsApplication1
 
                     strPos = str.IndexOf("--endof");
 
-                    if (strPos >= 0)
+                    if (strPos >= 0 && strPos + 70 <= str.Length)
                     {
 
                         str = str.Substring(strPos, 70);

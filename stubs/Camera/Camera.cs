@@ -27,6 +27,7 @@ namespace CameraStub
         public const int PanMin = -170, PanMax = 170, TiltMin = -30, TiltMax = 40, ZoomMin = 10, ZoomMax = 100;
 
         private static readonly List<Camera> running = new List<Camera>();
+        private static readonly object drawing = new object();
         private static UdpClient search;
 
         private readonly string user, password;
@@ -393,6 +394,8 @@ namespace CameraStub
                        "FOCUS " + (FocusAuto ? "AUTO" : "MANUAL " + Math.Round(focus)) + (Recording ? "\n● REC" : "") + "\n" +
                        "↑ TOP";
             }
+            // libgdiplus is not safe to draw text from several threads at once.
+            lock (drawing)
             using (var bitmap = new Bitmap(640, 360))
             using (Graphics g = Graphics.FromImage(bitmap))
             using (var font = new Font(FontFamily.GenericSansSerif, 20))
