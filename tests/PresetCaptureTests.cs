@@ -95,7 +95,9 @@ namespace Tests
                 string[] listed = null;
                 Ui.Dialog history = Ui.OnDialog("HistoryForm", form =>
                 {
-                    listed = Ui.Find<ListView>(form, "listView1").Items.Cast<ListViewItem>().Select(item => item.Name).ToArray();
+                    var list = Ui.Find<ListView>(form, "listView1");
+                    list.Refresh();
+                    listed = list.Items.Cast<ListViewItem>().Select(item => item.Name).ToArray();
                     form.Close();
                 });
                 Ui.Click(app.Form, "button_History");

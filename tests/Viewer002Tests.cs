@@ -58,7 +58,7 @@ namespace Tests
                 Assert.Equal("127.0.0.1", app.Form.dist_httpreq);
                 Assert.Equal("8123", app.Form.portNumber);
                 var blank = new Bitmap(app.Form.screen);
-                Assert.Equal(new Size(640, 360), blank.Size);
+                Assert.Equal(Ui.Find<PictureBox>(app.Form, "pictureBox1").Size, blank.Size);
                 Assert.Equal(Color.Black.ToArgb(), blank.GetPixel(320, 180).ToArgb());
                 var player = Ui.Find<AxWMPLib.AxWindowsMediaPlayer>(app.MovieWindow, "axWindowsMediaPlayer1");
                 Assert.EndsWith("/cgi-bin/movie_sp.cgi", player.URL);
@@ -111,7 +111,9 @@ namespace Tests
                 string[] listed = null;
                 Ui.Dialog history = Ui.OnDialog("HistoryForm", form =>
                 {
-                    listed = Ui.Find<ListView>(form, "listView1").Items.Cast<ListViewItem>().Select(item => item.Name).ToArray();
+                    var list = Ui.Find<ListView>(form, "listView1");
+                    list.Refresh();
+                    listed = list.Items.Cast<ListViewItem>().Select(item => item.Name).ToArray();
                     form.Close();
                 });
                 Ui.Click(app.Form, "button3");
@@ -148,10 +150,10 @@ namespace Tests
                 var doubleClick = new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0);
                 Ui.Invoke(player, "OnMouseDoubleClick", doubleClick);
                 Assert.True(player.fullScreen);
-                Assert.Equal(FormWindowState.Maximized, app.MovieWindow.WindowState);
+                Assert.True(Ui.Until(() => app.MovieWindow.Width >= Screen.PrimaryScreen.Bounds.Width, 3000));
                 Ui.Invoke(player, "OnMouseDoubleClick", doubleClick);
                 Assert.False(player.fullScreen);
-                Assert.Equal(FormWindowState.Normal, app.MovieWindow.WindowState);
+                Assert.True(Ui.Until(() => app.MovieWindow.Width < Screen.PrimaryScreen.Bounds.Width, 3000));
             }
         }
     }

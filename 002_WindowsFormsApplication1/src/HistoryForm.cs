@@ -45,9 +45,9 @@ namespace WindowsFormsApplication1
                     string dateTime = Directory.GetLastWriteTime(files[i]).ToString();
                     listView1.Items.Add(files[i], dateTime, ImageNumber);
                     ImageNumber++;
-                    // Disposing releases the file held open by Image.FromFile.
+                    // Disposing releases the file held open by Image.FromFile. The thumbnail stays
+                    // with the image list, which draws it.
                     img.Dispose();
-                    img2.Dispose();
                 }
                 catch
                 {

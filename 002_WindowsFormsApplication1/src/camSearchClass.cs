@@ -205,7 +205,7 @@ namespace WindowsFormsApplication1
             {
                 while (true)
                 {
-                    receivedByte = sendUdp.Receive(ref remoteEP1);
+                    try { receivedByte = sendUdp.Receive(ref remoteEP1); } catch (SocketException) { return; }
                     ms.Write(receivedByte, 0, receivedByte.Length);
                     // Rewind so ReadObject parses from the start of the datagram just written.
                     ms.Seek(0, SeekOrigin.Begin);

@@ -30,7 +30,7 @@ namespace AxWMPLib
     {
         private string url = "";
         private bool full;
-        private FormWindowState windowState;
+        private Rectangle bounds;
         private FormBorderStyle borderStyle;
 
         public event _WMPOCXEvents_DoubleClickEventHandler DoubleClickEvent;
@@ -60,15 +60,15 @@ namespace AxWMPLib
                 full = value;
                 if (full)
                 {
-                    windowState = form.WindowState;
+                    bounds = form.Bounds;
                     borderStyle = form.FormBorderStyle;
                     form.FormBorderStyle = FormBorderStyle.None;
-                    form.WindowState = FormWindowState.Maximized;
+                    form.Bounds = Screen.FromControl(form).Bounds;
                 }
                 else
                 {
-                    form.WindowState = windowState;
                     form.FormBorderStyle = borderStyle;
+                    form.Bounds = bounds;
                 }
                 Invalidate();
             }
