@@ -92,16 +92,7 @@ namespace Tests
                     Assert.InRange(Controller001.MarkX(image), 300, 340);
                 }
 
-                string[] listed = null;
-                Ui.Dialog history = Ui.OnDialog("HistoryForm", form =>
-                {
-                    var list = Ui.Find<ListView>(form, "listView1");
-                    list.Refresh();
-                    listed = list.Items.Cast<ListViewItem>().Select(item => item.Name).ToArray();
-                    form.Close();
-                });
-                Ui.Click(app.Form, "button_History");
-                Assert.True(history.Seen);
+                string[] listed = Ui.History(app.Form, "button_History");
                 Assert.Contains(capture, listed);
                 Assert.Equal(10, listed.Length);
             }

@@ -113,6 +113,22 @@ namespace Tests
             return OnDialog("MessageBoxForm", f => f.DialogResult = result);
         }
 
+        /// <summary>Opens the history with the given button; the files it lists, once drawn.</summary>
+        public static string[] History(Control app, string button)
+        {
+            string[] listed = null;
+            Dialog history = OnDialog("HistoryForm", form =>
+            {
+                var list = Find<ListView>(form, "listView1");
+                list.Refresh();
+                listed = list.Items.Cast<ListViewItem>().Select(item => item.Name).ToArray();
+                form.Close();
+            });
+            Click(app, button);
+            Assert.True(history.Seen);
+            return listed;
+        }
+
         public class Dialog
         {
             public bool Seen;

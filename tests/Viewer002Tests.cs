@@ -108,16 +108,7 @@ namespace Tests
                 string snapshot = Directory.GetFiles(Ui.ProgramFolder, "Saved_*.jpg").Single();
                 using (var image = Image.FromFile(snapshot)) Assert.InRange(Controller001.MarkX(image), 300, 340);
 
-                string[] listed = null;
-                Ui.Dialog history = Ui.OnDialog("HistoryForm", form =>
-                {
-                    var list = Ui.Find<ListView>(form, "listView1");
-                    list.Refresh();
-                    listed = list.Items.Cast<ListViewItem>().Select(item => item.Name).ToArray();
-                    form.Close();
-                });
-                Ui.Click(app.Form, "button3");
-                Assert.True(history.Seen);
+                string[] listed = Ui.History(app.Form, "button3");
                 Assert.Equal(new[] { snapshot }, listed);
             }
             Ui.DeleteProgramFiles("Saved_*");
