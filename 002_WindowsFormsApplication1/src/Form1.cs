@@ -43,8 +43,8 @@ namespace WindowsFormsApplication1
         public MainForm()
         {
             InitializeComponent();
-            // The session, video and old video requests all go to the same host; the default of
-            // 2 connections per host would make later requests wait behind the streams.
+            // The session pages and every video stream started go to the same host; the default
+            // of 2 connections per host would make later requests wait behind the streams.
             ServicePointManager.DefaultConnectionLimit = 32;
 
             //idle設定
