@@ -229,7 +229,9 @@ namespace WindowsFormsApplication1
                     {
                         if (receiveFlags[i])
                         {
-                            htC.endSession(i);
+                            // As on stop, a camera that can no longer be reached does not keep
+                            // the form from closing and saving.
+                            try { htC.endSession(i); } catch (WebException) { }
                         }
                         receiveFlags[i] = false;
                     }
@@ -984,7 +986,7 @@ namespace WindowsFormsApplication1
             }
             else if (presetList.SelectedIndex == 0)
             {
-                if (this.num_of_preset < 100)
+                if (this.num_of_preset < 99)
                 {
 
                     presetList.Items.Add(presetName);

@@ -396,8 +396,12 @@ namespace WindowsFormsApplication1
         {
             camControl camCtrl = new camControl();
             // Selecting the one-touch item raises SelectedIndexChanged, which posts WB_ONETOUCH.
-            // If that item is already selected, the selection does not change and nothing is
-            // posted.
+            // If that item is already selected, the selection does not change, so it is posted
+            // here.
+            if (comboBox_WB.Text == "ワンタッチ")
+            {
+                camCtrl.postAutoCtrlCommand(WB, WB_ONETOUCH);
+            }
             comboBox_WB.Text = "ワンタッチ";
         }
 

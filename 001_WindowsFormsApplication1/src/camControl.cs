@@ -76,7 +76,7 @@ namespace WindowsFormsApplication1{
             bool _useProxy = MainForm.Form1Instance.cameraSettings[selectedCamera].useProxy;
             CookieContainer _cookie_ = MainForm.Form1Instance.cookieContainers[selectedCamera];
 
-            this.postCtrlCommand("ForcusNearRelease", _ipAddr, _port, _cookie_, _useProxy);
+            this.postCtrlCommand("FocusNearRelease", _ipAddr, _port, _cookie_, _useProxy);
             }
 
         // Focus Far用のポスト

@@ -25,6 +25,8 @@ namespace WindowsFormsApplication1
         public const int MULTICAST_TIMEOUT = 1000;
 
         UdpClient sendUdp;
+        // Every client opened, one for each local address. Each has a listener of its own.
+        System.Collections.Generic.List<UdpClient> sendUdps = new System.Collections.Generic.List<UdpClient>();
 
         /// <summary>
         /// With MULTICAST_TIMEOUT at 1000 this blocks about two seconds, because timeOut_ is slept
@@ -53,7 +55,7 @@ namespace WindowsFormsApplication1
                 IPEndPoint[] ipEndpoints = System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners();
 
                 // ポートが使用されているか判定
-                available = (ipEndpoints.Where(p => p.Port == availableReceivePort).Count() == 1);
+                available = (ipEndpoints.Where(p => p.Port == availableReceivePort).Count() > 0);
 
                 // 使用可能ならば使うポートは更新しない
                 // 使用可能でいなければつかうポートーは１繰り上げる
@@ -111,6 +113,7 @@ namespace WindowsFormsApplication1
 
                      // UDPクラスのインスタンスの初期化
                                 sendUdp = new UdpClient(LIPe);
+                                sendUdps.Add(sendUdp);
 
                                 // TTLの設定
                                 sendUdp.Ttl = ttl;
@@ -125,37 +128,56 @@ namespace WindowsFormsApplication1
             // 受信に関連するメンバの初期化
             int i1 = 0;
             int j = 0;
-            byte[] receivedByte = new byte[] { };
             DataContractJsonSerializer dcJS = new DataContractJsonSerializer(typeof(receiveJsonData));
 
+            var pollings = new System.Collections.Generic.List<Thread>();
+            foreach (UdpClient udp in sendUdps)
+            {
             var polling = new Thread(delegate () {
+                byte[] receivedByte = new byte[] { };
+                // Each listener parses from a stream of its own, which the main thread does not
+                // close.
+                MemoryStream received = new MemoryStream();
 
                 while (true)
                 {
                     try{
-                        // Receive blocks. Closing sendUdp from the main thread raises the
+                        // Receive blocks. Closing the client from the main thread raises the
                         // SocketException that ends this loop.
-                        receivedByte = this.sendUdp.Receive(ref remoteEP);
+                        receivedByte = udp.Receive(ref remoteEP);
                         }
                     catch (SocketException e){
                         System.Diagnostics.Debug.WriteLine(e);
-                        if (sendUdp != null)
-                            sendUdp.Close();
+                        udp.Close();
+                        return;
+                        }
+                    catch (ObjectDisposedException){
+                        // Closed while this listener was between two receives.
                         return;
                         }
 
-                    ms.Write(receivedByte, 0, receivedByte.Length);
-                    ms.Seek(0, SeekOrigin.Begin);
-                    receiveJsonData rd = dcJS.ReadObject(ms) as receiveJsonData;
-                    Data returnResult = rd.Data;
+                    received.Write(receivedByte, 0, receivedByte.Length);
+                    received.Seek(0, SeekOrigin.Begin);
+                    receiveJsonData rd;
+                    try{
+                        rd = dcJS.ReadObject(received) as receiveJsonData;
+                        }
+                    catch (SerializationException e){
+                        // A datagram that is not a reply is skipped.
+                        System.Diagnostics.Debug.WriteLine(e);
+                        rd = null;
+                        }
                     // Cleared after each parse so the next reply is read from position 0.
-                    ms.SetLength(0);
+                    received.SetLength(0);
 
-                    // 受信したデータ量がゼロ以上の時のみ実行する
-                    if (receivedByte.Length > 0)
+                    // 受信したデータ量がゼロ以上の時のみ実行する (Dataのない返信は除く)
+                    if (receivedByte.Length > 0 && rd != null && rd.Data != null)
                     {
-                        stringArray.Add(returnResult.Host + ":" + returnResult.Port);
-                        j++;
+                        Data returnResult = rd.Data;
+                        lock (stringArray){
+                            stringArray.Add(returnResult.Host + ":" + returnResult.Port);
+                            j++;
+                            }
 
                         System.Diagnostics.Debug.WriteLine(returnResult.Host + ":" + returnResult.Port);
                     }
@@ -166,22 +188,25 @@ namespace WindowsFormsApplication1
                 }
             });
             polling.Start();
+            pollings.Add(polling);
+            }
 
             // This is the listening window. Replies that arrive after it are not collected.
             Thread.Sleep(timeOut_);
 
             ms.Close();
 
-            // Closing before Abort wakes the thread out of its blocking Receive.
-            if (sendUdp != null)
-                sendUdp.Close();
+            // Closing before Abort wakes each listener out of its blocking Receive.
+            foreach (UdpClient udp in sendUdps)
+                udp.Close();
 
-            polling.Abort();
+            foreach (Thread polling in pollings)
+                polling.Abort();
 
             ipe = null;
             remoteEP = null;
             ms = null;
-            polling = null;
+            pollings = null;
             sendUdp = null;
             dcJS = null;
             dcJS2 = null;

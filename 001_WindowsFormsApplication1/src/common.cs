@@ -214,7 +214,12 @@ namespace WindowsFormsApplication1
             try{
                 WebResponse res = webreq.GetResponse();
                 Stream resStream = res.GetResponseStream(); //memo 2016.1.30 ここでタイムアウトエラー発生のため、try囲むように対応
-                return resStream;
+                // The reply is copied before the request is aborted below, so the caller can
+                // still read it.
+                MemoryStream body = new MemoryStream();
+                resStream.CopyTo(body);
+                body.Position = 0;
+                return body;
             }
 
             catch (WebException ex)
@@ -236,7 +241,7 @@ namespace WindowsFormsApplication1
             string user = camSetting.userName;
             string pass = camSetting.passWord;
             bool useProxy = camSetting.useProxy;
-            string url = "http://" + user + ":" + pass + "@" + camSetting.ipAddress + ":" + camSetting.portNumber + URL_SESSION_START;
+            string url = "http://" + camSetting.ipAddress + ":" + camSetting.portNumber + URL_SESSION_START;
             return getSession(url, cookie, user, pass, useProxy);
         }
 
@@ -263,7 +268,7 @@ namespace WindowsFormsApplication1
             string user = camSetting.userName;
             string pass = camSetting.passWord;
             bool useProxy = camSetting.useProxy;
-            string url = "http://" + user + ":" + pass + "@" + camSetting.ipAddress + ":" + camSetting.portNumber + URL_FINISH_SESSION;
+            string url = "http://" + camSetting.ipAddress + ":" + camSetting.portNumber + URL_FINISH_SESSION;
             getSession(url, cookie, user, pass, useProxy);
             
         }
@@ -276,7 +281,7 @@ namespace WindowsFormsApplication1
             string user = camSetting.userName;
             string pass = camSetting.passWord;
             bool useProxy = camSetting.useProxy;
-            string url = "http://" + user + ":" + pass + "@" + camSetting.ipAddress + ":" + camSetting.portNumber + URL_FINISH_SESSION;
+            string url = "http://" + camSetting.ipAddress + ":" + camSetting.portNumber + URL_FINISH_SESSION;
             getSession(url, cookie, user, pass, useProxy);
         }
 
@@ -411,7 +416,8 @@ namespace WindowsFormsApplication1
                 resStream = null;
             }
             if(resStream != null){
-                int nLen = resStream.Read(bytesFromGetPTZ, 0, bytesFromGetPTZ.Count());
+                int nLen = 0, n;
+                while (nLen < bytesFromGetPTZ.Length && (n = resStream.Read(bytesFromGetPTZ, nLen, bytesFromGetPTZ.Length - nLen)) > 0) nLen += n;
                 resStream.Close();
                 presetData = jcomm.getResponsePTZ(bytesFromGetPTZ, nLen);
             }
@@ -442,7 +448,8 @@ namespace WindowsFormsApplication1
             }
             
             if(resStream != null){
-                int nLen = resStream.Read(bytesFromGetCamAutoStatus, 0, bytesFromGetCamAutoStatus.Count());
+                int nLen = 0, n;
+                while (nLen < bytesFromGetCamAutoStatus.Length && (n = resStream.Read(bytesFromGetCamAutoStatus, nLen, bytesFromGetCamAutoStatus.Length - nLen)) > 0) nLen += n;
                 resStream.Close();
                 camAutoStatus = jcomm.getResponseCamAutoStatus(bytesFromGetCamAutoStatus, nLen);
             }
@@ -544,7 +551,8 @@ namespace WindowsFormsApplication1
             }
             
             if(resStream != null){
-                    int nLen = resStream.Read(bytesFromGetCamStatus, 0, bytesFromGetCamStatus.Count());
+                    int nLen = 0, n;
+                    while (nLen < bytesFromGetCamStatus.Length && (n = resStream.Read(bytesFromGetCamStatus, nLen, bytesFromGetCamStatus.Length - nLen)) > 0) nLen += n;
                     resStream.Close();
                     camStatus = jcomm.getResponseCamStatus(bytesFromGetCamStatus, nLen);
             }
@@ -573,7 +581,8 @@ namespace WindowsFormsApplication1
             }
 
             if(resStream != null){
-                int nLen = resStream.Read(bytes, 0, bytes.Count());
+                int nLen = 0, n;
+                while (nLen < bytes.Length && (n = resStream.Read(bytes, nLen, bytes.Length - nLen)) > 0) nLen += n;
                 resStream.Close();
                 cam_featur_data = jcomm.getResponseCamFeature(bytes, nLen);
             }

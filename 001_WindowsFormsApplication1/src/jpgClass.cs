@@ -97,6 +97,7 @@ namespace WindowsFormsApplication1
                 Graphics    graphics    = Graphics.FromImage(canvas);
 
                 graphics.FillRectangle(muteColor, 0, 0, width_, height_);
+                graphics.Dispose();
 
                 MainForm.Form1Instance.screen = canvas;
             }
@@ -109,6 +110,7 @@ namespace WindowsFormsApplication1
                 Graphics    graphics    = Graphics.FromImage(canvas);
 
                 graphics.FillRectangle(muteColor, 0, 0, width_, height_);
+                graphics.Dispose();
 
                 switch (cam_)
                 {
@@ -141,12 +143,13 @@ namespace WindowsFormsApplication1
             string  path_       = MainForm.Form1Instance.pathes.applicationPath;
             // The timestamp is built as yyyyMMddHHmmss, so names sort in time order. Two saves
             // within the same second get the same name.
-            string  dateTimes_  =   string.Format("{0:0000}", System.DateTime.Now.Year) +
-                                    string.Format("{0:00}", System.DateTime.Now.Month) +
-                                    string.Format("{0:00}", System.DateTime.Now.Day) +
-                                    string.Format("{0:00}", System.DateTime.Now.Hour) +
-                                    string.Format("{0:00}", System.DateTime.Now.Minute) +
-                                    string.Format("{0:00}", System.DateTime.Now.Second);
+            System.DateTime now_ = System.DateTime.Now;
+            string  dateTimes_  =   string.Format("{0:0000}", now_.Year) +
+                                    string.Format("{0:00}", now_.Month) +
+                                    string.Format("{0:00}", now_.Day) +
+                                    string.Format("{0:00}", now_.Hour) +
+                                    string.Format("{0:00}", now_.Minute) +
+                                    string.Format("{0:00}", now_.Second);
             string  fileName_   =  "Saved_" + dateTimes_ + ".jpg";
 
             IEnumerable<string> fileList_   = Directory.GetFiles(path_, "Saved_*");
@@ -167,6 +170,7 @@ namespace WindowsFormsApplication1
             // path_ is joined by plain concatenation, so applicationPath must end with a
             // separator.
             savedImage_.Save(path_ + fileName_, System.Drawing.Imaging.ImageFormat.Jpeg);
+            savedImage_.Dispose();
 
             return  (path_ + fileName_);
         }
@@ -284,9 +288,10 @@ namespace WindowsFormsApplication1
                                                                                                         System.Drawing.SystemFonts.MenuFont.Style);
 
 
-                                        // jpgStream_ holds exactly one JPEG here, because it is
-                                        // emptied before each frame is written into it.
-                                        Image   frame_      = new System.Drawing.Bitmap(jpgStream_);
+                                        // The frame is read from a stream of its own that starts
+                                        // at the JPEG and stays with the bitmap; jpgStream_ is
+                                        // emptied and reused below.
+                                        Image   frame_      = new System.Drawing.Bitmap(new MemoryStream(jpgData_));
 
                                         //上下反転処理
                                         if (MainForm.Form1Instance.cameraSettings[camera_].inversePicture)
@@ -316,6 +321,7 @@ namespace WindowsFormsApplication1
                                         }
 
                                         MainForm.Form1Instance.screen = frame_;
+                                        font.Dispose();
                                     }
                                     catch (Exception ex_)
                                     {
@@ -352,6 +358,7 @@ namespace WindowsFormsApplication1
                     {
                         mjpegWeb.Abort();
                         reconnect_ = true;
+                        earlyLossCnt_ = 0;
                         break;
                     }
                 }
@@ -395,8 +402,23 @@ namespace WindowsFormsApplication1
             {
                 // Thumbnails are 160x90, the same size muteVideoScreen uses for blanked
                 // thumbnails.
-                Image   image_  = createThumb(Image.FromStream(responceStream_), 160, 90);
-                responceStream_.Close();
+                Image   image_;
+                try
+                {
+                    using (Image source_ = Image.FromStream(responceStream_))
+                    {
+                        image_  = createThumb(source_, 160, 90);
+                    }
+                }
+                catch (ArgumentException exception)
+                {
+                    Debug.WriteLine("サムネイル更新エラー:" + exception);
+                    return;
+                }
+                finally
+                {
+                    responceStream_.Close();
+                }
 
                 if (MainForm.Form1Instance.cameraSettings[camera_].inversePicture)
                 {

@@ -221,6 +221,8 @@ namespace WindowsFormsApplication1
                     if (!MainForm.Form1Instance.receiveFlags[cam])
                     {
                         req.Abort();
+                        secondaryBuffer.Dispose();
+                        soundPlayer.Dispose();
                         return;
                     }
                     Thread.Sleep(50);
@@ -270,10 +272,10 @@ namespace WindowsFormsApplication1
                                 secBuff = memStream2.ToArray();
                                 // Chunks are gathered until readInterval exceeds
                                 // WAV_PLAY_BUFFRING_COUNT. With 1 that means two chunks are
-                                // appended and the third triggers the write. That third chunk's
-                                // samples are not added to memStreamJoin.
+                                // appended and the third, appended too, triggers the write.
                                 if (readInterval > WAV_PLAY_BUFFRING_COUNT)
                                 {
+                                    memStreamJoin.Write(bits, 0, wavHeaderResult_.wavSize);
                                     wavBuffer = memStreamJoin.ToArray();
                                     // Writes at the current write cursor, the position just ahead
                                     // of playback. Anything longer than the 1-second buffer wraps.
@@ -296,6 +298,13 @@ namespace WindowsFormsApplication1
                                     if (!secondaryBuffer.Status.Playing) secondaryBuffer.Play(0, BufferPlayFlags.Default);
                                 }
                             }
+                            else
+                            {
+                                // A chunk with no samples is skipped, so the next search starts
+                                // past its header.
+                                memStream2.Write(secBuff, wavHeaderResult_.wavEnd + 2, secBuff.Length - (wavHeaderResult_.wavEnd + 2));
+                                secBuff = memStream2.ToArray();
+                            }
                         }
                     }
                     else
@@ -315,6 +324,8 @@ namespace WindowsFormsApplication1
             // wait loop returns on its own.
             secondaryBuffer.Stop();
             req.Abort(); // 接続中のhttp要求を終了させる
+            secondaryBuffer.Dispose();
+            soundPlayer.Dispose();
             return;
         } //function
 

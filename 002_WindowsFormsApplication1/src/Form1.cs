@@ -131,7 +131,7 @@ namespace WindowsFormsApplication1
 
                 //過去のセッションをクリア（すでにセッションを使って誰かが監視中）
 
-                 http.getSession("http://" + dist_HTTPREQ.Text + "/php/session_finish.php", cookie, "root", "password");
+                 http.getSession("http://" + dist_HTTPREQ.Text + "/php/session_finish.php", cookie, Properties.Settings.Default.CameraUser, Properties.Settings.Default.CameraPassword);
 
                 //操作ボタン変更操作
                 button4.Enabled = false;
@@ -139,7 +139,8 @@ namespace WindowsFormsApplication1
                 button1.Text = "受信停止";
                 receiveFlag = true;
 
-                cookie = http.getSession("http://root:password@" + dist_HTTPREQ.Text + "/php/session_start.php", null, "root", "password");
+                // The user and password go in the request's credentials, not in the URL.
+                cookie = http.getSession("http://" + dist_HTTPREQ.Text + "/php/session_start.php", null, Properties.Settings.Default.CameraUser, Properties.Settings.Default.CameraPassword);
 
                 //動画を流すスレッドを別途作成
                 System.Threading.Thread.Sleep(500);// スレッドを500msec遅らせる
@@ -152,7 +153,7 @@ namespace WindowsFormsApplication1
 
                         try
                         {
-                            http.getSession("http://" + dist_HTTPREQ.Text + "/php/session_continue.php",cookie,"root","password");
+                            http.getSession("http://" + dist_HTTPREQ.Text + "/php/session_continue.php",cookie,Properties.Settings.Default.CameraUser,Properties.Settings.Default.CameraPassword);
 
                         }
                         catch (WebException we)
@@ -255,7 +256,10 @@ namespace WindowsFormsApplication1
             }
             catch (SocketException se)
             {
+                // Without a connection there is no stream to read: the video thread ends.
                 Debug.WriteLine(se);
+                tcpClient.Close();
+                return;
             }
 
             NetworkStream stream = tcpClient.GetStream();
@@ -263,6 +267,9 @@ namespace WindowsFormsApplication1
             stream.Write(sendData, 0, sendData.Length);
 
             int finRead = stream.Read(readBuffer, 0, readBuffer.Length);
+            // The first connection is used for this read only.
+            stream.Close();
+            tcpClient.Close();
 
             int errTime = 0;
             #endregion
@@ -340,7 +347,10 @@ namespace WindowsFormsApplication1
 
 
                             jpgStream.Write(jpgBuffer, 0, jpgBuffer.Length);
-                            pictureBox1.Image = Image.FromStream(jpgStream);
+                            // The image keeps a stream of its own (jpgStream is emptied and reused
+                            // below) and is set on the form's thread, which paints it.
+                            Image frame = Image.FromStream(new MemoryStream(jpgBuffer));
+                            pictureBox1.Invoke((MethodInvoker)(() => pictureBox1.Image = frame));
 
                             jpgStream.SetLength(0);
 

@@ -105,6 +105,8 @@ namespace WindowsFormsApplication1
         }
 
         private UdpClient sendUdp;
+        // Every client opened, one for each local address. Each has a listener of its own.
+        private System.Collections.Generic.List<UdpClient> sendUdps = new System.Collections.Generic.List<UdpClient>();
 
         /// <summary>
         /// Returns null when no local port is free or no reply arrived. Otherwise it returns one
@@ -137,7 +139,7 @@ namespace WindowsFormsApplication1
             do
             {
                 var ipep1 = IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners();
-                flag = (from p in ipep1 where p.Port == receivePort select p).Count() == 1;
+                flag = (from p in ipep1 where p.Port == receivePort select p).Count() > 0;
                 if (flag)
                 {
                     receivePort++;
@@ -187,6 +189,7 @@ namespace WindowsFormsApplication1
                             {
                                 IPEndPoint localEP = new IPEndPoint(myIpAddr, receivePort);
                                 sendUdp = new System.Net.Sockets.UdpClient(localEP);
+                                sendUdps.Add(sendUdp);
                                 sendUdp.Ttl = timeToLive;
                                 sendUdp.Send(sendByte, sendByte.Length, remoteEP);
                             }
@@ -198,27 +201,37 @@ namespace WindowsFormsApplication1
 
             int i1 = 0;
             int j1 = 0;
-            byte[] receivedByte = new byte[0];
             DataContractJsonSerializer dcJS = new DataContractJsonSerializer(typeof(receiveJsonData));
-            //受信開始！！！
+            //受信開始！！！ (クライアントごとに受信スレッド)
+            var listnerThreads = new System.Collections.Generic.List<Thread>();
+            foreach (UdpClient udp in sendUdps)
+            {
             Thread listnerThread = new Thread(() =>
             {
+                byte[] receivedByte = new byte[0];
+                // Each listener parses from a stream of its own, which the caller does not close.
+                MemoryStream received = new MemoryStream();
                 while (true)
                 {
-                    try { receivedByte = sendUdp.Receive(ref remoteEP1); } catch (SocketException) { return; }
-                    ms.Write(receivedByte, 0, receivedByte.Length);
+                    try { receivedByte = udp.Receive(ref remoteEP1); } catch (SocketException) { return; } catch (ObjectDisposedException) { return; }
+                    received.Write(receivedByte, 0, receivedByte.Length);
                     // Rewind so ReadObject parses from the start of the datagram just written.
-                    ms.Seek(0, SeekOrigin.Begin);
-                    receiveJsonData receiveD = dcJS.ReadObject(ms) as receiveJsonData;
-                    Data receiveData = receiveD.Data;
+                    received.Seek(0, SeekOrigin.Begin);
+                    receiveJsonData receiveD;
+                    // A datagram that is not a reply, or one without Data, is skipped.
+                    try { receiveD = dcJS.ReadObject(received) as receiveJsonData; } catch (SerializationException) { receiveD = null; }
+                    Data receiveData = receiveD == null ? null : receiveD.Data;
 
                     // Empty the buffer so the next datagram is not appended to this one.
-                    ms.SetLength(0);
+                    received.SetLength(0);
 
-                    if (receivedByte.Length > 0)
+                    if (receivedByte.Length > 0 && receiveData != null)
                     {
-                        stringArray.Add(receiveData.Host);
-                        j1++;
+                        lock (stringArray)
+                        {
+                            stringArray.Add(receiveData.Host);
+                            j1++;
+                        }
                         Debug.WriteLine(receiveData.Host + ":" + receiveData.Port);
                     }
                     Thread.Sleep(5);
@@ -226,21 +239,23 @@ namespace WindowsFormsApplication1
                 }
             });
             listnerThread.Start();
+            listnerThreads.Add(listnerThread);
+            }
             // １回目 送信から特定時間 受信を続ける
             Thread.Sleep(timeOut_);
-            // Closing the socket ends the blocking Receive on the listener thread.
+            // Closing the sockets ends the blocking Receive on each listener thread.
             ms.Close();    // メモリストリームを閉じる。
                                // 最後にクローズ
-            sendUdp.Close();
+            sendUdps.ForEach(udp => udp.Close());
             // 2回目
-            sendUdp.Close();
-            listnerThread.Abort();
+            sendUdps.ForEach(udp => udp.Close());
+            listnerThreads.ForEach(listnerThread => listnerThread.Abort());
 
             // インスタンス・スレッドクリア
             remoteEP = null;
             remoteEP1 = null;
             ms = null;
-            listnerThread = null;
+            listnerThreads = null;
             sendUdp = null;
             dcJS = null;
             sd = null;

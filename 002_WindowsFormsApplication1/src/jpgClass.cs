@@ -40,21 +40,22 @@ namespace WindowsFormsApplication1
 
             string filePath = MainForm.Form1Instance.executablePath;
             filePath = filePath.Substring(0, filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
-            string year = string.Format("{0:0000}", DateTime.Now.Year);
-            string month = string.Format("{0:00}", DateTime.Now.Month);
-            string date = string.Format("{0:00}", DateTime.Now.Day);
-            string hour = string.Format("{0:00}", DateTime.Now.Hour);
-            string minute = string.Format("{0:00}", DateTime.Now.Minute);
-            string seconds = string.Format("{0:00}", DateTime.Now.Second);
+            DateTime now = DateTime.Now;
+            string year = string.Format("{0:0000}", now.Year);
+            string month = string.Format("{0:00}", now.Month);
+            string date = string.Format("{0:00}", now.Day);
+            string hour = string.Format("{0:00}", now.Hour);
+            string minute = string.Format("{0:00}", now.Minute);
+            string seconds = string.Format("{0:00}", now.Second);
 
             string day = year + month + date + hour + minute + seconds;
             string fileName = "Saved_" + day + ".jpg";
 
             //配列に表示させる  （パス付とパス無し）
             var staterProducts = Directory.GetFiles(filePath, "Saved_*");
-            string[] staterPro = staterProducts.ToArray();
+            string[] staterPro = staterProducts.OrderBy(f => f).ToArray();
 
-            // 個数が10個以上あれば削除する
+            // 個数が10個以上あれば一番古いもの(名前順で最初)を削除する
             if (staterProducts.Count() >= 10)
             {
                 System.IO.File.Delete(staterPro[0]);
@@ -64,6 +65,7 @@ namespace WindowsFormsApplication1
             // Copies screen into a new Bitmap, and that copy is what gets encoded as JPEG.
             var s1 = new Bitmap(screenImage);
             s1.Save(filePath + fileName, ImageFormat.Jpeg);
+            s1.Dispose();
 
             return filePath + fileName;
         }
@@ -94,6 +96,7 @@ namespace WindowsFormsApplication1
             Bitmap b = new Bitmap(width, height);
             Graphics g = Graphics.FromImage(b);
             g.FillRectangle(tmpBrush, 0, 0, width, height);
+            g.Dispose();
             MainForm.Form1Instance.screen = b;
         }
     }

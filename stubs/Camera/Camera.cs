@@ -354,7 +354,7 @@ namespace CameraStub
                 case "RecStop": Recording = false; return true;
                 case "FocusNear": if (!FocusAuto) focusSpeed = -10; return true;
                 case "FocusFar": if (!FocusAuto) focusSpeed = 10; return true;
-                case "ForcusNearRelease": case "FocusFarRelease": focusSpeed = 0; return true;
+                case "FocusNearRelease": case "FocusFarRelease": focusSpeed = 0; return true;
                 case "WideEnd": zoomSpeed = 0; return true;
             }
             if (ctrl.StartsWith("TeleBegin") || ctrl.StartsWith("WideBegin"))

@@ -32,9 +32,11 @@ namespace Microsoft.DirectX.DirectSound
         public bool GlobalFocus;
     }
 
-    public class Device
+    public class Device : IDisposable
     {
         public void SetCooperativeLevel(IntPtr window, CooperativeLevel level) { }
+
+        public void Dispose() { }
     }
 
     public struct BufferStatus
@@ -42,7 +44,7 @@ namespace Microsoft.DirectX.DirectSound
         public bool Playing;
     }
 
-    public class Buffer
+    public class Buffer : IDisposable
     {
         /// <summary>Every buffer made since start, so a test can see what reached the device.</summary>
         public static readonly List<Buffer> Created = new List<Buffer>();
@@ -85,6 +87,9 @@ namespace Microsoft.DirectX.DirectSound
         public void Play(int priority, BufferPlayFlags flags) { playing = true; }
 
         public void Stop() { playing = false; }
+
+        /// <summary>Releases the buffer: it plays no more.</summary>
+        public void Dispose() { playing = false; }
     }
 
     public class SecondaryBuffer : Buffer

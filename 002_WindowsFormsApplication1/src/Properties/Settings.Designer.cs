@@ -20,5 +20,20 @@ namespace WindowsFormsApplication1.Properties {
                 return ((string)(this["SearchAddress"]));
             }
         }
+        // カメラのセッションに使うユーザー名とパスワード
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("root")]
+        public string CameraUser {
+            get {
+                return ((string)(this["CameraUser"]));
+            }
+        }
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("password")]
+        public string CameraPassword {
+            get {
+                return ((string)(this["CameraPassword"]));
+            }
+        }
     }
 }
