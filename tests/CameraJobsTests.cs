@@ -31,6 +31,27 @@ namespace Tests
         }
 
         [Fact]
+        public void SearchSkipsDatagramsThatAreNoReplyAndPortsHeldOnSeveralAddresses()
+        {
+            using (var app = new Controller001())
+            using (Peers.SearchAnswer("not a reply", "{\"Requested\":\"Search\",\"Result\":\"Error\"}",
+                                      "{\"Data\":{\"CameraName\":\"c\",\"Scheme\":\"http\",\"Host\":\"127.0.0.1\",\"Port\":8123}}"))
+            using (Peers.HoldUdpPort(50000))
+            {
+                Ui.Click(app.Form, "button_CamSearch");
+                Assert.Equal(new[] { "127.0.0.1:8123" }, Ui.Find<ListBox>(app.Form, "cameraList").Items.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void ThumbnailPollPassesOverAReplyThatIsNoImage()
+        {
+            int port;
+            using (Peers.Http(out port, "HTTP/1.1 200 OK\r\nContent-Type: text/plain\r\nContent-Length: 7\r\nConnection: close\r\n\r\nrefused"))
+                Ui.Invoke(new jpgClass(), "getJPG", "127.0.0.1", port, new CookieContainer(), 0);
+        }
+
+        [Fact]
         public void ReceiveShowsLiveVideoStatusAndThumbnailAndStopEndsTheSession()
         {
             using (var camera = new Camera(0))
@@ -167,6 +188,9 @@ namespace Tests
                 int far = camera.Focus;
                 Ui.Press(app.Form, "button_FOCUS_NEAR", 500);
                 Assert.True(Ui.Until(() => camera.Focus < far - 2));
+                int near = camera.Focus;
+                Ui.Wait(600);
+                Assert.Equal(near, camera.Focus);
 
                 Ui.Click(app.Form, "button_FOCUS_AM");
                 Assert.True(camera.FocusAuto);
@@ -188,6 +212,11 @@ namespace Tests
                 Assert.True(Ui.Until(() => app.Form.camStatuses[0].CamMotion != "Normal"));
                 Ui.Click(app.Form, "button_REC_STOP");
                 Assert.True(Ui.Until(() => !camera.Recording));
+
+                Stream reply = new httpClass().postStream("http://127.0.0.1:" + camera.Port + "/cgi-bin/cmd.cgi",
+                                                          new JSON_Commands().SetCAMCtrl("RecStart"), app.Form.cookieContainers[0]);
+                Assert.Contains("\"Result\":\"Success\"", new StreamReader(reply).ReadToEnd());
+                Assert.True(camera.Recording);
             }
         }
 
@@ -198,19 +227,27 @@ namespace Tests
             using (var app = new Controller001())
             {
                 camera.Auto["Light"] = "ON";
+                camera.Auto["WhiteBalance"] = "MWB";
                 Assert.True(app.Receive(camera.Port));
                 bool lightRead = false;
+                string whiteBalance = null;
                 Ui.Dialog dialog = Ui.OnDialog("autoSetting", form =>
                 {
                     lightRead = Ui.Find<RadioButton>(form, "radioButton_LIGHT_ON").Checked;
                     Ui.Find<RadioButton>(form, "radioButton_DIS_STRONG").Checked = true;
                     Ui.Find<RadioButton>(form, "radioButton_LIGHT_OFF").Checked = true;
+                    // One-touch is selected already; the import button captures the white balance
+                    // again, which the stand-in shows by taking MWB once more.
+                    whiteBalance = Ui.Find<ComboBox>(form, "comboBox_WB").Text;
+                    camera.Auto["WhiteBalance"] = "AUTO";
+                    Ui.Click(form, "button_WB_IMPORT");
                     form.Close();
                 });
                 Ui.Click(app.Form, "button_AutoSetting");
                 Assert.True(dialog.Seen);
                 Assert.True(lightRead);
-                Assert.True(Ui.Until(() => camera.Auto["DIS"] == "STRONG" && camera.Auto["Light"] == "OFF"));
+                Assert.Equal("ワンタッチ", whiteBalance);
+                Assert.True(Ui.Until(() => camera.Auto["DIS"] == "STRONG" && camera.Auto["Light"] == "OFF" && camera.Auto["WhiteBalance"] == "MWB"));
             }
         }
 
@@ -236,6 +273,19 @@ namespace Tests
                     Assert.Equal("kept", again.Form.overlayStringData);
                 }
             }
+        }
+
+        [Fact]
+        public void CloseAfterTheCameraIsGoneStillClosesAndSaves()
+        {
+            var camera = new Camera(0);
+            var app = new Controller001();
+            Assert.True(app.Receive(camera.Port));
+            camera.Dispose();
+            Ui.Dialog asked = app.Close();
+            Assert.True(asked.Seen);
+            Assert.True(app.Form.IsDisposed);
+            Assert.True(File.Exists(Ui.ProgramFolder + "setting_receive.xml"));
         }
     }
 }

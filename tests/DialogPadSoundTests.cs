@@ -119,5 +119,38 @@ namespace Tests
                 Assert.True(Ui.Until(() => !buffer.Status.Playing));
             }
         }
+
+        [Fact]
+        public void SoundPassesOverAnEmptyChunkAndPlaysEveryChunkAfterIt()
+        {
+            // Chunk 0 has no samples; chunk k after it holds 320 bytes of the value k.
+            const string head = "HTTP/1.1 200 OK\r\nContent-Type: multipart/x-mixed-replace; boundary=endofsection\r\nConnection: close\r\n\r\n";
+            int port;
+            using (Peers.Http(out port, head, k =>
+                   {
+                       byte[] body = Enumerable.Repeat((byte)k, k == 0 ? 0 : 320).ToArray();
+                       return System.Text.Encoding.ASCII.GetBytes("--endofsection\r\nContent-Type: audio/L16\r\nContent-Length: " + body.Length + "\r\n\r\n")
+                           .Concat(body).Concat(new byte[] { 13, 10 }).ToArray();
+                   }))
+            using (var app = new Controller001())
+            {
+                int before = SoundBuffer.Created.Count;
+                app.Form.cameraSettings[0].playSound = true;
+                app.Form.receiveFlags[0] = true;
+                var sound = new System.Threading.Thread(() => new wavClass().getLpcm("127.0.0.1", port.ToString(), new System.Net.CookieContainer(), 0));
+                sound.Start();
+                try
+                {
+                    Assert.True(Ui.Until(() => SoundBuffer.Created.Count > before && SoundBuffer.Created.Last().BytesWritten >= 1920));
+                    byte[] expected = Enumerable.Range(1, 6).SelectMany(k => Enumerable.Repeat((byte)k, 320)).ToArray();
+                    Assert.Equal(expected, SoundBuffer.Created.Last().Data.Take(1920).ToArray());
+                }
+                finally
+                {
+                    app.Form.receiveFlags[0] = false;
+                    sound.Join(10000);
+                }
+            }
+        }
     }
 }

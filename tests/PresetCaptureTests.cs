@@ -70,6 +70,28 @@ namespace Tests
         }
 
         [Fact]
+        public void PresetsStopAtNinetyNineRowsAfterTheNewSaveEntry()
+        {
+            Ui.DeleteProgramFiles("setting_receive.xml");
+            File.WriteAllText(Ui.ProgramFolder + "preset.xml", "<preset>" + string.Concat(Enumerable.Range(1, 98).Select(i =>
+                "<PRESET PanTiltValid=\"1\" PanPosition=\"" + i + "\" TiltPosition=\"0\" DeciZoomPosition=\"10\">p" + i + "</PRESET>")) + "</preset>");
+            using (var camera = new Camera(0))
+            using (var app = new Controller001(fresh: false))
+            {
+                Assert.Equal(99, app.Form.presetList.Items.Count);
+                Assert.True(app.Receive(camera.Port));
+                for (int i = 0; i < 2; i++)
+                {
+                    app.Form.presetList.SelectedIndex = 0;
+                    Ui.Click(app.Form, "button_Preset_Save");
+                }
+                Assert.Equal(100, app.Form.presetList.Items.Count);
+                Assert.Equal(99, app.Form.num_of_preset_data);
+                Assert.Equal(98, app.Form.preset_data[98].PanPosition);
+            }
+        }
+
+        [Fact]
         public void CaptureSavesTheScreenAsJpegKeepsTenAndHistoryListsIt()
         {
             Ui.DeleteProgramFiles("Saved_*");

@@ -133,6 +133,19 @@ namespace Tests
         }
 
         [Fact]
+        public void SearchSkipsDatagramsThatAreNoReplyAndPortsHeldOnSeveralAddresses()
+        {
+            using (var app = new Viewer())
+            using (Peers.SearchAnswer("not a reply", "{\"Requested\":\"Search\",\"Result\":\"Error\"}",
+                                      "{\"Data\":{\"CameraName\":\"c\",\"Scheme\":\"http\",\"Host\":\"127.0.0.1\",\"Port\":80}}"))
+            using (Peers.HoldUdpPort(50000))
+            {
+                Ui.Click(app.Form, "button4");
+                Assert.Equal(new[] { "127.0.0.1" }, Ui.Find<ListBox>(app.Form, "cameraList").Items.Cast<string>());
+            }
+        }
+
+        [Fact]
         public void DoubleClickOnTheMovieWindowTogglesFullScreen()
         {
             using (var app = new Viewer())
