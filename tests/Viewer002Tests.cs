@@ -3,6 +3,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using CameraStub;
 using p002::WindowsFormsApplication1;
@@ -85,6 +86,9 @@ namespace Tests
                 Assert.Equal("受信", app.StartText);
                 Ui.Wait(500);
                 Assert.False(app.Playing());
+                // Stop lets go of every connection to the camera.
+                Assert.True(Ui.Until(() => !IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections()
+                    .Any(c => c.RemoteEndPoint.Port == 80 && c.State == TcpState.Established), 3000));
 
                 Ui.DeleteProgramFiles("setting_receive.xml");
                 Ui.Click(app.Form, "button1");

@@ -296,6 +296,9 @@ namespace WindowsFormsApplication1
             hwReq.Timeout = 5 * 1000;
             hwReq.KeepAlive = true;
             #region 常時接続部
+            // The loop ends only when stop or close aborts this thread; the stream is released then.
+            try
+            {
             while (true)
             {
 
@@ -375,6 +378,11 @@ namespace WindowsFormsApplication1
                 {
                     errTime++;
                 }
+            }
+            }
+            finally
+            {
+                hwReq.Abort();
             }
             #endregion
 
