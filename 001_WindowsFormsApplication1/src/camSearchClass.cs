@@ -25,8 +25,6 @@ namespace WindowsFormsApplication1
         public const int MULTICAST_TIMEOUT = 1000;
 
         UdpClient sendUdp;
-        // Every client opened, one for each local address. Each has a listener of its own.
-        System.Collections.Generic.List<UdpClient> sendUdps = new System.Collections.Generic.List<UdpClient>();
 
         /// <summary>
         /// With MULTICAST_TIMEOUT at 1000 this blocks about two seconds, because timeOut_ is slept
@@ -87,6 +85,8 @@ namespace WindowsFormsApplication1
             
             // マルチキャストの送信(全てのネットワークインターフェースを列挙する)
             NetworkInterface[] targetInterfaces = NetworkInterface.GetAllNetworkInterfaces();
+            // Every client opened, one for each local address. Each has a listener of its own.
+            var sendUdps = new System.Collections.Generic.List<UdpClient>();
             int counts = targetInterfaces.Count();
 
             // インターフェースの数だけ ループする

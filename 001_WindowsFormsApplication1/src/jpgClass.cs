@@ -276,7 +276,6 @@ namespace WindowsFormsApplication1
 
                                 jpgData_        = new byte[headerData_.jpgSize];
                                 Array.Copy(totalBytes_, headerData_.jpgStart, jpgData_, 0, headerData_.jpgSize);
-                                jpgStream_.Write(jpgData_, 0, jpgData_.Length);
 
                                 if (camera_ == MainForm.Form1Instance.selectedCamera)
                                 {
@@ -289,8 +288,8 @@ namespace WindowsFormsApplication1
 
 
                                         // The frame is read from a stream of its own that starts
-                                        // at the JPEG and stays with the bitmap; jpgStream_ is
-                                        // emptied and reused below.
+                                        // at the JPEG and stays with the bitmap; jpgStream_ only
+                                        // carries the bytes after the frame, below.
                                         Image   frame_      = new System.Drawing.Bitmap(new MemoryStream(jpgData_));
 
                                         //上下反転処理

@@ -262,14 +262,14 @@ namespace WindowsFormsApplication1
                         // line break before the next chunk.
                         if (secBuff.Length > wavHeaderResult_.wavEnd + 1)
                         {
+                            bits = new byte[wavHeaderResult_.wavSize];
+                            Array.Copy(secBuff, wavHeaderResult_.wavStart, bits, 0, wavHeaderResult_.wavSize);
+                            // Carry the bytes after this chunk into a new secBuff, so the next
+                            // header search starts at the next chunk, also past one with no samples.
+                            memStream2.Write(secBuff, wavHeaderResult_.wavEnd + 2, secBuff.Length - (wavHeaderResult_.wavEnd + 2));
+                            secBuff = memStream2.ToArray();
                             if (wavHeaderResult_.wavSize != 0)
                             {
-                                bits = new byte[wavHeaderResult_.wavSize];
-                                Array.Copy(secBuff, wavHeaderResult_.wavStart, bits, 0, wavHeaderResult_.wavSize);
-                                // Carry the bytes after this chunk into a new secBuff, so the next
-                                // header search starts at the next chunk.
-                                memStream2.Write(secBuff, wavHeaderResult_.wavEnd + 2, secBuff.Length - (wavHeaderResult_.wavEnd + 2));
-                                secBuff = memStream2.ToArray();
                                 // Chunks are gathered until readInterval exceeds
                                 // WAV_PLAY_BUFFRING_COUNT. With 1 that means two chunks are
                                 // appended and the third, appended too, triggers the write.
@@ -297,13 +297,6 @@ namespace WindowsFormsApplication1
                                 {
                                     if (!secondaryBuffer.Status.Playing) secondaryBuffer.Play(0, BufferPlayFlags.Default);
                                 }
-                            }
-                            else
-                            {
-                                // A chunk with no samples is skipped, so the next search starts
-                                // past its header.
-                                memStream2.Write(secBuff, wavHeaderResult_.wavEnd + 2, secBuff.Length - (wavHeaderResult_.wavEnd + 2));
-                                secBuff = memStream2.ToArray();
                             }
                         }
                     }

@@ -349,9 +349,8 @@ namespace WindowsFormsApplication1
                             Array.Copy(nowData, headerStartPos, jpgBuffer, 0, JpgSize);
 
 
-                            jpgStream.Write(jpgBuffer, 0, jpgBuffer.Length);
-                            // The image keeps a stream of its own (jpgStream is emptied and reused
-                            // below) and is set on the form's thread, which paints it.
+                            // The image keeps a stream of its own (jpgStream only carries the bytes
+                            // after the frame, below) and is set on the form's thread, which paints it.
                             Image frame = Image.FromStream(new MemoryStream(jpgBuffer));
                             pictureBox1.Invoke((MethodInvoker)(() => pictureBox1.Image = frame));
 

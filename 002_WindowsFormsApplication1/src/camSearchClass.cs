@@ -105,8 +105,6 @@ namespace WindowsFormsApplication1
         }
 
         private UdpClient sendUdp;
-        // Every client opened, one for each local address. Each has a listener of its own.
-        private System.Collections.Generic.List<UdpClient> sendUdps = new System.Collections.Generic.List<UdpClient>();
 
         /// <summary>
         /// Returns null when no local port is free or no reply arrived. Otherwise it returns one
@@ -171,6 +169,8 @@ namespace WindowsFormsApplication1
             byte[] sendByte = ms.ToArray();
 
             NetworkInterface[] adapters = NetworkInterface.GetAllNetworkInterfaces();
+            // Every client opened, one for each local address. Each has a listener of its own.
+            var sendUdps = new System.Collections.Generic.List<UdpClient>();
 
             int adapterCount = adapters.Count();
 
