@@ -15,7 +15,7 @@ namespace WindowsFormsApplication1
 
         private void InitializeComponent(){
 			this.button_Start = new System.Windows.Forms.Button();
-			this.testBox_IP = new System.Windows.Forms.TextBox();
+			this.textBox_IP = new System.Windows.Forms.TextBox();
 			this.label2 = new System.Windows.Forms.Label();
 			this.port = new System.Windows.Forms.MaskedTextBox();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
@@ -83,15 +83,15 @@ namespace WindowsFormsApplication1
 			this.button_Start.TabIndex = 2;
 			this.button_Start.Text = "受信";
 			this.button_Start.UseVisualStyleBackColor = true;
-			this.button_Start.Click += new System.EventHandler(this.button1_Click);
+			this.button_Start.Click += new System.EventHandler(this.button_Start_Click);
 			// 
-			// testBox_IP
+			// textBox_IP
 			// 
-			this.testBox_IP.Location = new System.Drawing.Point(38, 91);
-			this.testBox_IP.Name = "testBox_IP";
-			this.testBox_IP.Size = new System.Drawing.Size(146, 19);
-			this.testBox_IP.TabIndex = 10;
-			this.testBox_IP.Text = "192.168.1.100";
+			this.textBox_IP.Location = new System.Drawing.Point(38, 91);
+			this.textBox_IP.Name = "textBox_IP";
+			this.textBox_IP.Size = new System.Drawing.Size(146, 19);
+			this.textBox_IP.TabIndex = 10;
+			this.textBox_IP.Text = "192.168.1.100";
 			// 
 			// label2
 			// 
@@ -138,7 +138,7 @@ namespace WindowsFormsApplication1
 			this.button_History.TabIndex = 22;
 			this.button_History.Text = "履歴閲覧";
 			this.button_History.UseVisualStyleBackColor = true;
-			this.button_History.Click += new System.EventHandler(this.button3_Click);
+			this.button_History.Click += new System.EventHandler(this.button_History_Click);
 			// 
 			// cameraList
 			// 
@@ -158,7 +158,7 @@ namespace WindowsFormsApplication1
 			this.button_CamSearch.TabIndex = 24;
 			this.button_CamSearch.Text = "カメラ検索";
 			this.button_CamSearch.UseVisualStyleBackColor = true;
-			this.button_CamSearch.Click += new System.EventHandler(this.button4_Click);
+			this.button_CamSearch.Click += new System.EventHandler(this.button_CamSearch_Click);
 			// 
 			// button_UP
 			// 
@@ -212,7 +212,7 @@ namespace WindowsFormsApplication1
 			this.button_Center.TabIndex = 29;
 			this.button_Center.Text = "・";
 			this.button_Center.UseVisualStyleBackColor = true;
-			this.button_Center.Click += new System.EventHandler(this.button2_Click);
+			this.button_Center.Click += new System.EventHandler(this.button_Center_Click);
 			// 
 			// checkBox_InversePicture
 			// 
@@ -426,7 +426,7 @@ namespace WindowsFormsApplication1
 			this.groupBox1.Controls.Add(this.checkBox_overlayText);
 			this.groupBox1.Controls.Add(this.button_Start);
 			this.groupBox1.Controls.Add(this.textBox_overlayText);
-			this.groupBox1.Controls.Add(this.testBox_IP);
+			this.groupBox1.Controls.Add(this.textBox_IP);
 			this.groupBox1.Controls.Add(this.pantiltSpeed);
 			this.groupBox1.Controls.Add(this.label2);
 			this.groupBox1.Controls.Add(this.checkBox_useProxy);
@@ -466,7 +466,7 @@ namespace WindowsFormsApplication1
 			this.button_REC_STOP.TabIndex = 68;
 			this.button_REC_STOP.Text = "■STOP";
 			this.button_REC_STOP.UseVisualStyleBackColor = true;
-			this.button_REC_STOP.Click += new System.EventHandler(this.button5_Click);
+			this.button_REC_STOP.Click += new System.EventHandler(this.button_REC_STOP_Click);
 			// 
 			// button_REC_START
 			// 
@@ -486,7 +486,7 @@ namespace WindowsFormsApplication1
 			this.button_FOCUS_AM.TabIndex = 66;
 			this.button_FOCUS_AM.Text = "Focus A/M";
 			this.button_FOCUS_AM.UseVisualStyleBackColor = true;
-			this.button_FOCUS_AM.Click += new System.EventHandler(this.button4_Click_1);
+			this.button_FOCUS_AM.Click += new System.EventHandler(this.button_FOCUS_AM_Click);
 			// 
 			// button_FOCUS_FAR
 			// 
@@ -496,8 +496,8 @@ namespace WindowsFormsApplication1
 			this.button_FOCUS_FAR.TabIndex = 65;
 			this.button_FOCUS_FAR.Text = "遠";
 			this.button_FOCUS_FAR.UseVisualStyleBackColor = true;
-			this.button_FOCUS_FAR.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button3_MouseDown);
-			this.button_FOCUS_FAR.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button3_MouseUp);
+			this.button_FOCUS_FAR.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button_FOCUS_FAR_MouseDown);
+			this.button_FOCUS_FAR.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button_FOCUS_FAR_MouseUp);
 			// 
 			// button_FOCUS_NEAR
 			// 
@@ -507,8 +507,8 @@ namespace WindowsFormsApplication1
 			this.button_FOCUS_NEAR.TabIndex = 64;
 			this.button_FOCUS_NEAR.Text = "近";
 			this.button_FOCUS_NEAR.UseVisualStyleBackColor = true;
-			this.button_FOCUS_NEAR.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button2_MouseDown);
-			this.button_FOCUS_NEAR.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button2_MouseUp);
+			this.button_FOCUS_NEAR.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button_FOCUS_NEAR_MouseDown);
+			this.button_FOCUS_NEAR.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button_FOCUS_NEAR_MouseUp);
 			// 
 			// pictureBox_State
 			// 
@@ -541,7 +541,7 @@ namespace WindowsFormsApplication1
 			this.button_PadSetting.TabIndex = 60;
 			this.button_PadSetting.Text = "PAD設定";
 			this.button_PadSetting.UseVisualStyleBackColor = true;
-			this.button_PadSetting.Click += new System.EventHandler(this.button2_Click_1);
+			this.button_PadSetting.Click += new System.EventHandler(this.button_PadSetting_Click);
 			// 
 			// radioButton_cam4
 			// 
@@ -605,7 +605,7 @@ namespace WindowsFormsApplication1
 			this.button1.TabIndex = 59;
 			this.button1.Text = "画面キャプチャ";
 			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += new System.EventHandler(this.button1_Click_2);
+			this.button1.Click += new System.EventHandler(this.button1_Click);
 			// 
 			// button_Setting
 			// 
@@ -615,7 +615,7 @@ namespace WindowsFormsApplication1
 			this.button_Setting.TabIndex = 58;
 			this.button_Setting.Text = "設定画面を開く";
 			this.button_Setting.UseVisualStyleBackColor = true;
-			this.button_Setting.Click += new System.EventHandler(this.button1_Click_1);
+			this.button_Setting.Click += new System.EventHandler(this.button_Setting_Click);
 			// 
 			// pictureBox_cam4
 			// 
@@ -685,7 +685,7 @@ namespace WindowsFormsApplication1
 		}
 
 		private System.Windows.Forms.Button button_Start;
-        private System.Windows.Forms.TextBox testBox_IP;
+        private System.Windows.Forms.TextBox textBox_IP;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.MaskedTextBox port;
         private System.Windows.Forms.PictureBox pictureBox1;

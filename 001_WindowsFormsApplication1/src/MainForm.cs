@@ -104,7 +104,7 @@ namespace WindowsFormsApplication1
 
 		}
 
-		private void button1_Click(object sender, EventArgs e){
+		private void button_Start_Click(object sender, EventArgs e){
 
 			httpClass htC = new httpClass();
 
@@ -276,10 +276,10 @@ namespace WindowsFormsApplication1
 
 		public string ipAddr{
 			get{
-				return testBox_IP.Text;
+				return textBox_IP.Text;
 			}
 			set{
-				testBox_IP.Text = value;
+				textBox_IP.Text = value;
 			}
 		}
 
@@ -681,20 +681,20 @@ namespace WindowsFormsApplication1
         }
 
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void button_Setting_Click(object sender, EventArgs e)
         {
 
             settingWindow sw = new settingWindow();
             sw.ShowDialog();
         }
 
-        private void button2_Click_1(object sender, EventArgs e)
+        private void button_PadSetting_Click(object sender, EventArgs e)
         {
             padSetting ps = new padSetting();
             ps.ShowDialog();
         }
 
-        private void button1_Click_2(object sender, EventArgs e)
+        private void button1_Click(object sender, EventArgs e)
         {
             if (buttonProcessing == true){
                 // do nothing
@@ -711,13 +711,13 @@ namespace WindowsFormsApplication1
             }
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void button_History_Click(object sender, EventArgs e)
         {
             HistoryForm ps = new HistoryForm();
             ps.ShowDialog();
         }
 
-        private void button4_Click(object sender, EventArgs e)
+        private void button_CamSearch_Click(object sender, EventArgs e)
         {
             if (buttonProcessing == true){
                 // do nothing
@@ -770,7 +770,7 @@ namespace WindowsFormsApplication1
             
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void button_Center_Click(object sender, EventArgs e)
         {
             if (camFeatures[selectedCamera].HasMechaPanTilt)
             {
@@ -881,7 +881,7 @@ namespace WindowsFormsApplication1
             }
         }
 
-        private void button2_MouseDown(object sender, MouseEventArgs e)
+        private void button_FOCUS_NEAR_MouseDown(object sender, MouseEventArgs e)
         {
             // Near/far are sent only while the last known status in camStatuses reports manual
             // focus.
@@ -895,7 +895,7 @@ namespace WindowsFormsApplication1
 
         }
 
-        private void button2_MouseUp(object sender, MouseEventArgs e)
+        private void button_FOCUS_NEAR_MouseUp(object sender, MouseEventArgs e)
         {
             if (!camStatuses[selectedCamera].IsFocusAuto)
             {
@@ -905,7 +905,7 @@ namespace WindowsFormsApplication1
             }
         }
 
-        private void button3_MouseDown(object sender, MouseEventArgs e)
+        private void button_FOCUS_FAR_MouseDown(object sender, MouseEventArgs e)
         {
             if (!camStatuses[selectedCamera].IsFocusAuto)
             {
@@ -915,7 +915,7 @@ namespace WindowsFormsApplication1
             }
         }
 
-        private void button3_MouseUp(object sender, MouseEventArgs e)
+        private void button_FOCUS_FAR_MouseUp(object sender, MouseEventArgs e)
         {
             if (!camStatuses[selectedCamera].IsFocusAuto)
             {
@@ -927,7 +927,7 @@ namespace WindowsFormsApplication1
         }
 
 
-        private void button4_Click_1(object sender, EventArgs e)
+        private void button_FOCUS_AM_Click(object sender, EventArgs e)
         {
             camControl camC = new camControl();
 
@@ -954,7 +954,7 @@ namespace WindowsFormsApplication1
             
         }
 
-        private void button5_Click(object sender, EventArgs e)
+        private void button_REC_STOP_Click(object sender, EventArgs e)
         {
             if (this.camFeatures[selectedCamera].Mpeg2tsSize=="OFF")
             {
@@ -1199,7 +1199,7 @@ namespace WindowsFormsApplication1
             
             // Connection and login fields stay locked while the selected camera receives, so the
             // stored settings cannot change under a running session.
-            testBox_IP.Enabled = !receiving;
+            textBox_IP.Enabled = !receiving;
             port.Enabled = !receiving;
             cameraList.Enabled = !receiving;
             button_CamSearch.Enabled = !receiving;

@@ -262,7 +262,7 @@ namespace WindowsFormsApplication1
         {
             if (!LoadAutomatic == true)
             {
-                radioButton_BIGHT_Changed();
+                radioButton_BRIGHT_Changed();
             }
         }
 
@@ -270,14 +270,14 @@ namespace WindowsFormsApplication1
         {
             if (!LoadAutomatic == true)
             {
-                radioButton_BIGHT_Changed();
+                radioButton_BRIGHT_Changed();
             }
         }
 
         /// <summary>
         /// Sends AUTO or the current list value, depending on which mode button is checked.
         /// </summary>
-        private void radioButton_BIGHT_Changed()
+        private void radioButton_BRIGHT_Changed()
         {
             camControl camCtrl = new camControl();
             if (radioButton_BRIGHT_AUTO.Checked == true)
