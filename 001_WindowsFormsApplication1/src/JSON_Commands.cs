@@ -147,18 +147,18 @@ namespace WindowsFormsApplication1
         {
             Cam_Status result;
             result = new Cam_Status();
-            System.IO.MemoryStream obj1 = new System.IO.MemoryStream();
+            System.IO.MemoryStream mstrm = new System.IO.MemoryStream();
             // Only the first length bytes of in_ are parsed, so a receive buffer larger than the
             // message can be passed directly; the stream must be rewound before reading because
             // Write leaves the position at the end.
-            obj1.Write(in_, 0, length);
-            obj1.Seek(0, System.IO.SeekOrigin.Begin);
+            mstrm.Write(in_, 0, length);
+            mstrm.Seek(0, System.IO.SeekOrigin.Begin);
             System.Runtime.Serialization.Json.DataContractJsonSerializer JSONParser =
                 new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(CamStatus));
             // ReadObject throws on malformed JSON, and the as-cast yields null if the result is
             // not a CamStatus, so Root.Data throws in that case. Only a missing or null "Data"
             // member is handled, by returning a Cam_Status with default field values.
-            CamStatus Root = JSONParser.ReadObject(obj1) as CamStatus;
+            CamStatus Root = JSONParser.ReadObject(mstrm) as CamStatus;
 
             CamStatus_Data Data = Root.Data;
             if (Data != null)
@@ -188,12 +188,12 @@ namespace WindowsFormsApplication1
         {
             Cam_AutoStatus result;
             result = new Cam_AutoStatus();
-            System.IO.MemoryStream obj1 = new System.IO.MemoryStream();
-            obj1.Write(in_, 0, length);
-            obj1.Seek(0, System.IO.SeekOrigin.Begin);
+            System.IO.MemoryStream mstrm = new System.IO.MemoryStream();
+            mstrm.Write(in_, 0, length);
+            mstrm.Seek(0, System.IO.SeekOrigin.Begin);
             System.Runtime.Serialization.Json.DataContractJsonSerializer JSONParser =
                 new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(CamAutoStatus));
-            CamAutoStatus Root = JSONParser.ReadObject(obj1) as CamAutoStatus;
+            CamAutoStatus Root = JSONParser.ReadObject(mstrm) as CamAutoStatus;
 
             CamAutoStatus_Data Data = Root.Data;
             if (Data != null)
@@ -222,12 +222,12 @@ namespace WindowsFormsApplication1
         {
             Cam_Feature_Data result;
             result = new Cam_Feature_Data();
-            System.IO.MemoryStream obj1 = new System.IO.MemoryStream();
-            obj1.Write(in_, 0, length);
-            obj1.Seek(0, System.IO.SeekOrigin.Begin);
+            System.IO.MemoryStream mstrm = new System.IO.MemoryStream();
+            mstrm.Write(in_, 0, length);
+            mstrm.Seek(0, System.IO.SeekOrigin.Begin);
             System.Runtime.Serialization.Json.DataContractJsonSerializer JSONParser =
                 new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(Cam_Feat));
-            Cam_Feat Root = JSONParser.ReadObject(obj1) as Cam_Feat;
+            Cam_Feat Root = JSONParser.ReadObject(mstrm) as Cam_Feat;
 
             Cam_Feat_Data Data = Root.Data;
             if (Data != null)
@@ -264,35 +264,35 @@ namespace WindowsFormsApplication1
         /// </summary>
         public PresetData_without_Name getResponsePTZ(byte[] in_, int length)
         {
-            PresetData_without_Name Data_to_Be_retuned;
-            Data_to_Be_retuned = new PresetData_without_Name();
-            System.IO.MemoryStream obj1 = new System.IO.MemoryStream();
-            obj1.Write(in_, 0, length);
-            obj1.Seek(0, System.IO.SeekOrigin.Begin);
+            PresetData_without_Name result;
+            result = new PresetData_without_Name();
+            System.IO.MemoryStream mstrm = new System.IO.MemoryStream();
+            mstrm.Write(in_, 0, length);
+            mstrm.Seek(0, System.IO.SeekOrigin.Begin);
             System.Runtime.Serialization.Json.DataContractJsonSerializer JSONParser =
                 new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(PTZ_Position));
-            PTZ_Position Root = JSONParser.ReadObject(obj1) as PTZ_Position;
+            PTZ_Position Root = JSONParser.ReadObject(mstrm) as PTZ_Position;
             PTZ_Position_Data Data = Root.Data;
             if (Data != null)
             {
                 // The JSON key is spelled "PantiltValid" with a lower-case t, matching the data
                 // contract below.
-                Data_to_Be_retuned.PanTiltValid = Data.PantiltValid;
-                Data_to_Be_retuned.PanPosition = Data.PanPosition;
-                Data_to_Be_retuned.TiltPosition = Data.TiltPosition;
-                Data_to_Be_retuned.DeciZoomPosition = Data.DeciZoomPosition;
+                result.PanTiltValid = Data.PantiltValid;
+                result.PanPosition = Data.PanPosition;
+                result.TiltPosition = Data.TiltPosition;
+                result.DeciZoomPosition = Data.DeciZoomPosition;
             }
             else
             {
                 /*エラー時*/
-                Data_to_Be_retuned.PanTiltValid = false;
-                Data_to_Be_retuned.PanPosition = 0;
-                Data_to_Be_retuned.TiltPosition = 0;
+                result.PanTiltValid = false;
+                result.PanPosition = 0;
+                result.TiltPosition = 0;
                 // -1 marks that no zoom position was received, apart from every position the
                 // camera reports.
-                Data_to_Be_retuned.DeciZoomPosition = -1;
+                result.DeciZoomPosition = -1;
             }
-            return (Data_to_Be_retuned);
+            return (result);
         }
 
 

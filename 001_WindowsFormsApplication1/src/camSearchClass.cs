@@ -47,24 +47,24 @@ namespace WindowsFormsApplication1
             int availableReceivePort = receivePort_;
 
             // IPEndPointとのポートが競合しないポートのチェック
-            bool available;
+            bool portInUse;
             do{
                 // ローカルIPエンドポイントの取得
                 IPEndPoint[] ipEndpoints = System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners();
 
                 // ポートが使用されているか判定
-                available = (ipEndpoints.Where(p => p.Port == availableReceivePort).Count() > 0);
+                portInUse = (ipEndpoints.Where(p => p.Port == availableReceivePort).Count() > 0);
 
                 // 使用可能ならば使うポートは更新しない
                 // 使用可能でいなければつかうポートーは１繰り上げる
-                if (available){
+                if (portInUse){
                     availableReceivePort++;
                     }
                 if (availableReceivePort == 65536){
                     Debug.WriteLine("ポートが空いてない");
                     return null;
                     }
-            } while (available);
+            } while (portInUse);
 
             Debug.WriteLine("使用ポート:" + availableReceivePort);
             // カメラ検索の発進では，ひとつかそれ以上のローカルエンドポイントを設定してもしなくてもいい
@@ -126,8 +126,7 @@ namespace WindowsFormsApplication1
             }
 
             // 受信に関連するメンバの初期化
-            int i1 = 0;
-            int j = 0;
+            int replyCount = 0;
             DataContractJsonSerializer dcJS = new DataContractJsonSerializer(typeof(receiveJsonData));
 
             var pollings = new System.Collections.Generic.List<Thread>();
@@ -176,7 +175,7 @@ namespace WindowsFormsApplication1
                         Data returnResult = rd.Data;
                         lock (stringArray){
                             stringArray.Add(returnResult.Host + ":" + returnResult.Port);
-                            j++;
+                            replyCount++;
                             }
 
                         System.Diagnostics.Debug.WriteLine(returnResult.Host + ":" + returnResult.Port);
@@ -184,7 +183,6 @@ namespace WindowsFormsApplication1
 
                     // CPU占有率が高いようならSleepを噛ます
                     Thread.Sleep(10);
-                    i1++;
                 }
             });
             polling.Start();
@@ -215,7 +213,7 @@ namespace WindowsFormsApplication1
             // The call waits another timeOut_ after cleanup before returning.
             Thread.Sleep(timeOut_);
             // 配列の存在検出
-            if (j == 0){
+            if (replyCount == 0){
                 return null;
             }else{
                 return (string[])stringArray.ToArray(typeof(string));

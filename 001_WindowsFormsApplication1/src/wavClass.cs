@@ -96,24 +96,24 @@ namespace WindowsFormsApplication1
             buff = buff.Substring(headerResult.headerStart, HEADER_LENGTH_MAX); //80バイト切り出し
 
             //改行ごとに分割
-            string[] buffsPLit = buff.Replace("\r\n", "\n").Split('\n');
+            string[] buffSplit = buff.Replace("\r\n", "\n").Split('\n');
             //ヘッダの行数が足りなかったら
-            if (buffsPLit.Length < 4)
+            if (buffSplit.Length < 4)
             {
                 headerResult.Valid = false;
                 return headerResult;
             }
 
             //ヘッダのサイズ計算（コードNo.を'\n'で数えるのはやめた方がいい）
-            headerResult.headerSize = buffsPLit[0].Length + buffsPLit[1].Length + buffsPLit[2].Length + buffsPLit[3].Length + 8;
+            headerResult.headerSize = buffSplit[0].Length + buffSplit[1].Length + buffSplit[2].Length + buffSplit[3].Length + 8;
             //wavデータの先頭を計算
             headerResult.wavStart = headerResult.headerStart + headerResult.headerSize;
             //wavのサイズを計算(ヘッダから読み出し)
 
-            int sizeStart = buffsPLit[2].IndexOf(":") + 2;
+            int sizeStart = buffSplit[2].IndexOf(":") + 2;
             int wavSize;
-            if (sizeStart > buffsPLit[2].Length
-                || !int.TryParse(buffsPLit[2].Substring(sizeStart), out wavSize)
+            if (sizeStart > buffSplit[2].Length
+                || !int.TryParse(buffSplit[2].Substring(sizeStart), out wavSize)
                 || wavSize < 0
                 || wavSize > int.MaxValue - headerResult.wavStart - 2)
             {

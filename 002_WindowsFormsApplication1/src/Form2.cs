@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Driectx=Microsoft.DirectX.DirectSound;
 using Microsoft.DirectX.DirectSound;
 
 namespace WindowsFormsApplication1

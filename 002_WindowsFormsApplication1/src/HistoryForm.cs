@@ -40,8 +40,8 @@ namespace WindowsFormsApplication1
                 try
                 {
                     System.Drawing.Image img = System.Drawing.Image.FromFile(files[i]);
-                    System.Drawing.Image img2 = img.GetThumbnailImage(width, height, null, IntPtr.Zero);
-                    imageList1.Images.Add(img2);
+                    System.Drawing.Image thumbnail = img.GetThumbnailImage(width, height, null, IntPtr.Zero);
+                    imageList1.Images.Add(thumbnail);
                     string dateTime = Directory.GetLastWriteTime(files[i]).ToString();
                     listView1.Items.Add(files[i], dateTime, ImageNumber);
                     ImageNumber++;
@@ -60,8 +60,8 @@ namespace WindowsFormsApplication1
             // Process.Start opens the saved file with the program the shell associates with it.
             if (listView1.SelectedItems.Count == 1)
             {
-                string a = listView1.SelectedItems[0].Name;
-                System.Diagnostics.Process.Start(a);
+                string path = listView1.SelectedItems[0].Name;
+                System.Diagnostics.Process.Start(path);
             }
         }
     }

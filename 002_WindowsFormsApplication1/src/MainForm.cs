@@ -78,8 +78,8 @@ namespace WindowsFormsApplication1
             jpgC.muteVideoScreen(jpgC.BLACK);
             jpgC = null;
 
-            var olf = new Form2();
-            olf.Show();
+            var movieForm = new Form2();
+            movieForm.Show();
         }
         #endregion
 

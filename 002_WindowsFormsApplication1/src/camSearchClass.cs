@@ -129,16 +129,16 @@ namespace WindowsFormsApplication1
 
             // 受信側ポート番号を確かめる。空いていればOK
             int receivePort = receivePort_;
-            bool flag;
+            bool portInUse;
 
             // Steps upward from receivePort_ past ports already held by UDP listeners. For
             // example, with 50000 and 50001 taken, 50002 is used. Stopping at 65536 keeps the port
             // inside the valid range.
             do
             {
-                var ipep1 = IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners();
-                flag = (from p in ipep1 where p.Port == receivePort select p).Count() > 0;
-                if (flag)
+                var udpListeners = IPGlobalProperties.GetIPGlobalProperties().GetActiveUdpListeners();
+                portInUse = (from p in udpListeners where p.Port == receivePort select p).Count() > 0;
+                if (portInUse)
                 {
                     receivePort++;
                 }
@@ -148,14 +148,14 @@ namespace WindowsFormsApplication1
                     Debug.WriteLine("ポートが空いてない");
                     return null;
                 }
-            } while (flag);
+            } while (portInUse);
             Debug.WriteLine("使用ポート:" + receivePort);
 
             // TTL limits how many router hops the search datagram may cross; the default is 4.
             short timeToLive = timeToLive_;
 
             IPEndPoint remoteEP = new IPEndPoint(remoteIpAddr, sendPort);
-            IPEndPoint remoteEP1 = new IPEndPoint(IPAddress.Any, receivePort);
+            IPEndPoint replyEP = new IPEndPoint(IPAddress.Any, receivePort);
 
 
             // 送信するデータのインスタンスを作る
@@ -199,21 +199,20 @@ namespace WindowsFormsApplication1
             }
             Debug.WriteLine(Encoding.UTF8.GetString(sendByte) + " を送信");
 
-            int i1 = 0;
-            int j1 = 0;
+            int replyCount = 0;
             DataContractJsonSerializer dcJS = new DataContractJsonSerializer(typeof(receiveJsonData));
             //受信開始！！！ (クライアントごとに受信スレッド)
-            var listnerThreads = new System.Collections.Generic.List<Thread>();
+            var listenerThreads = new System.Collections.Generic.List<Thread>();
             foreach (UdpClient udp in sendUdps)
             {
-            Thread listnerThread = new Thread(() =>
+            Thread listenerThread = new Thread(() =>
             {
                 byte[] receivedByte = new byte[0];
                 // Each listener parses from a stream of its own, which the caller does not close.
                 MemoryStream received = new MemoryStream();
                 while (true)
                 {
-                    try { receivedByte = udp.Receive(ref remoteEP1); } catch (SocketException) { return; } catch (ObjectDisposedException) { return; }
+                    try { receivedByte = udp.Receive(ref replyEP); } catch (SocketException) { return; } catch (ObjectDisposedException) { return; }
                     received.Write(receivedByte, 0, receivedByte.Length);
                     // Rewind so ReadObject parses from the start of the datagram just written.
                     received.Seek(0, SeekOrigin.Begin);
@@ -230,16 +229,15 @@ namespace WindowsFormsApplication1
                         lock (stringArray)
                         {
                             stringArray.Add(receiveData.Host);
-                            j1++;
+                            replyCount++;
                         }
                         Debug.WriteLine(receiveData.Host + ":" + receiveData.Port);
                     }
                     Thread.Sleep(5);
-                    i1++;
                 }
             });
-            listnerThread.Start();
-            listnerThreads.Add(listnerThread);
+            listenerThread.Start();
+            listenerThreads.Add(listenerThread);
             }
             // １回目 送信から特定時間 受信を続ける
             Thread.Sleep(timeOut_);
@@ -249,21 +247,21 @@ namespace WindowsFormsApplication1
             sendUdps.ForEach(udp => udp.Close());
             // 2回目
             sendUdps.ForEach(udp => udp.Close());
-            listnerThreads.ForEach(listnerThread => listnerThread.Abort());
+            listenerThreads.ForEach(listenerThread => listenerThread.Abort());
 
             // インスタンス・スレッドクリア
             remoteEP = null;
-            remoteEP1 = null;
+            replyEP = null;
             ms = null;
-            listnerThreads = null;
+            listenerThreads = null;
             sendUdp = null;
             dcJS = null;
             sd = null;
             sendJS = null;
 
             Thread.Sleep(timeOut_);
-            // j1 counts only non-empty datagrams, so zero means no host was collected.
-            if (j1 == 0)
+            // replyCount counts only non-empty datagrams, so zero means no host was collected.
+            if (replyCount == 0)
             {
                 return null;
             }

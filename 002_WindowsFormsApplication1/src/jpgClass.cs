@@ -48,24 +48,24 @@ namespace WindowsFormsApplication1
             string minute = string.Format("{0:00}", now.Minute);
             string seconds = string.Format("{0:00}", now.Second);
 
-            string day = year + month + date + hour + minute + seconds;
-            string fileName = "Saved_" + day + ".jpg";
+            string timeStamp = year + month + date + hour + minute + seconds;
+            string fileName = "Saved_" + timeStamp + ".jpg";
 
             //配列に表示させる  （パス付とパス無し）
-            var staterProducts = Directory.GetFiles(filePath, "Saved_*");
-            string[] staterPro = staterProducts.OrderBy(f => f).ToArray();
+            var savedFiles = Directory.GetFiles(filePath, "Saved_*");
+            string[] sortedFiles = savedFiles.OrderBy(f => f).ToArray();
 
             // 個数が10個以上あれば一番古いもの(名前順で最初)を削除する
-            if (staterProducts.Count() >= 10)
+            if (savedFiles.Count() >= 10)
             {
-                System.IO.File.Delete(staterPro[0]);
+                System.IO.File.Delete(sortedFiles[0]);
             }
 
             var screenImage = MainForm.Form1Instance.screen;
             // Copies screen into a new Bitmap, and that copy is what gets encoded as JPEG.
-            var s1 = new Bitmap(screenImage);
-            s1.Save(filePath + fileName, ImageFormat.Jpeg);
-            s1.Dispose();
+            var savedImage = new Bitmap(screenImage);
+            savedImage.Save(filePath + fileName, ImageFormat.Jpeg);
+            savedImage.Dispose();
 
             return filePath + fileName;
         }
