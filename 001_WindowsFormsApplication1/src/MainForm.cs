@@ -74,7 +74,7 @@ namespace WindowsFormsApplication1
             // presets, which sit at list and array indices 1 and up, as readPreset and
             // deletePreset count them; list index 0 holds the "(新規保存)" entry, and selecting it
             // means "save as new".
-            preset_data = new PresetData_with_Name[100];
+            preset_data = new PresetData_with_Name[constClass.PRESET_MAX];
             presetList.SelectedIndex = 0;
 
             // Hack code end;
@@ -225,7 +225,7 @@ namespace WindowsFormsApplication1
 					httpClass htC = new httpClass();
                     // Sessions are ended by camera index for every camera still receiving, and all
                     // flags are cleared before the settings are saved.
-                    for (int i = 0; i < 4; i++)
+                    for (int i = 0; i < cameraCount; i++)
                     {
                         if (receiveFlags[i])
                         {
@@ -774,7 +774,7 @@ namespace WindowsFormsApplication1
         {
             if (camFeatures[selectedCamera].HasMechaPanTilt)
             {
-                ptz_Class.postPTCommand(0, 0, 0, false);
+                ptz_Class.postPTCommand(constClass.CMD_PAN_TILT_ABSOLUTE, 0, 0, false);
             }
         }
 
@@ -793,7 +793,7 @@ namespace WindowsFormsApplication1
         {
             if (camFeatures[selectedCamera].HasMechaPanTilt)
             {
-                ptz_Class.postPTCommand(9, 0, 0, false);
+                ptz_Class.postPTCommand(constClass.CMD_PAN_STOP, 0, 0, false);
             }
         }
 
@@ -809,7 +809,7 @@ namespace WindowsFormsApplication1
         {
             if (camFeatures[selectedCamera].HasMechaPanTilt)
             {
-                ptz_Class.postPTCommand(9, 0, 0, false);
+                ptz_Class.postPTCommand(constClass.CMD_PAN_STOP, 0, 0, false);
             }
         }
 
@@ -819,7 +819,7 @@ namespace WindowsFormsApplication1
             {
                 // Tilt values are offset by 11. Speed 1..3 gives 12..14 up and -12..-14 down, with
                 // a fixed value sent on release.
-                ptz_Class.postPTCommand(11 + (int)pantiltSpeed.Value, 0, 0, inversePicture);
+                ptz_Class.postPTCommand(constClass.CMD_TILT_UP_MIN + (int)pantiltSpeed.Value, 0, 0, inversePicture);
             }
         }
 
@@ -827,7 +827,7 @@ namespace WindowsFormsApplication1
         {
             if (camFeatures[selectedCamera].HasMechaPanTilt)
             {
-                ptz_Class.postPTCommand(19, 0, 0, false);
+                ptz_Class.postPTCommand(constClass.CMD_TILT_STOP, 0, 0, false);
             }
         }
 
@@ -835,7 +835,7 @@ namespace WindowsFormsApplication1
         {
             if (camFeatures[selectedCamera].HasMechaPanTilt)
             {
-                ptz_Class.postPTCommand((-11) - (int)pantiltSpeed.Value, 0, 0, inversePicture);
+                ptz_Class.postPTCommand(constClass.CMD_TILT_DOWN_MIN - (int)pantiltSpeed.Value, 0, 0, inversePicture);
             }
         }
 
@@ -843,7 +843,7 @@ namespace WindowsFormsApplication1
         {
             if (camFeatures[selectedCamera].HasMechaPanTilt)
             {
-                ptz_Class.postPTCommand(-19, 0, 0, false);
+                ptz_Class.postPTCommand(constClass.CMD_TILT_STOP2, 0, 0, false);
             }
         }
 
@@ -861,7 +861,7 @@ namespace WindowsFormsApplication1
         {
             if (camFeatures[selectedCamera].HasMechaPanTilt)
             {
-                ptz_Class.postZoomCommand(0);
+                ptz_Class.postZoomCommand(constClass.CMD_ZOOM_STOP);
             }
         }
 
@@ -877,7 +877,7 @@ namespace WindowsFormsApplication1
         {
             if (camFeatures[selectedCamera].HasMechaPanTilt)
             {
-                ptz_Class.postZoomCommand(0);
+                ptz_Class.postZoomCommand(constClass.CMD_ZOOM_STOP);
             }
         }
 
@@ -975,7 +975,7 @@ namespace WindowsFormsApplication1
             
             // The zoom position is kept in tenths. For example, DeciZoomPosition 35 shows as
             // "ZOOM: 3.5" in the preset name.
-            double zoomPos = presetData.DeciZoomPosition / (double)10.0;
+            double zoomPos = presetData.DeciZoomPosition / 10.0;
             
             string presetName = "PAN: " + presetData.PanPosition + ", TILT: " + presetData.TiltPosition + ", ZOOM: " + zoomPos;
 
@@ -1009,7 +1009,7 @@ namespace WindowsFormsApplication1
             if (presetList.SelectedIndex > 0 & receiveFlags[selectedCamera])
             {
 
-                ptz_Class.postPTCommand(0, presets[this.presetList.SelectedIndex].PanPosition,
+                ptz_Class.postPTCommand(constClass.CMD_PAN_TILT_ABSOLUTE, presets[this.presetList.SelectedIndex].PanPosition,
                                                 presets[this.presetList.SelectedIndex].TiltPosition, false);
                 ptz_Class.postZoomPositionCommand(presets[this.presetList.SelectedIndex].DeciZoomPosition, 3);
 
@@ -1083,7 +1083,7 @@ namespace WindowsFormsApplication1
 
         private bool isAnyConnectioned()
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < cameraCount; i++)
             {
                 if (this.receiveFlags[i] == true)
                 {
@@ -1133,12 +1133,12 @@ namespace WindowsFormsApplication1
 
             this.pathes = getPathes();
             pads keys = new pads();
-            keys.gamePad = 0;
-            keys.PanTilt_Up = 0;
-            keys.PanTilt_Down = 1;
-            keys.T_Zoom = 2;
-            keys.W_Zoom = 3;
-            keys.Center_Reset = 4;
+            keys.gamePad = joyPadClass.PAD_DEFAULT;
+            keys.PanTilt_Up = joyPadClass.PAD_DEFAULT_PANTILT_SPEED_UP;
+            keys.PanTilt_Down = joyPadClass.PAD_DEFAULT_PANTILT_SPEED_DOWN;
+            keys.T_Zoom = joyPadClass.PAD_DEFAULT_T_ZOOM;
+            keys.W_Zoom = joyPadClass.PAD_DEFAULT_W_ZOOM;
+            keys.Center_Reset = joyPadClass.PAD_DEFAULT_CENTER_RESET;
             this.padKeys = keys;
 
             // Every camera gets the same defaults and starts not receiving, each with its own

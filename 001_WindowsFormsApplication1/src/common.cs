@@ -371,22 +371,19 @@ namespace WindowsFormsApplication1
             return cook;
         }
 
-        void updateSession(string url_, CookieContainer cookie_, string userName_, string passWord_, bool useProxy_, int cam_)
+        void updateSession(string url_, CookieContainer cookie_, string userName_, string passWord_, bool useProxy_, int cam)
         {//viewer起動からviewer終了までずっとsession確立状態を維持する
-            int cam = cam_;
             int continueSessionCounter = 0;
-            const int continueSessionInterval = CONTINUE_SESSION_INTERVAL;
-            const int continueSessionMaxCount = CONTINUE_SESSION_COUNT;
             while (MainForm.Form1Instance.receiveFlags[cam])
             {
-                if (continueSessionCounter < continueSessionMaxCount){//session_continueを呼ぶ回数。 
+                if (continueSessionCounter < CONTINUE_SESSION_COUNT){//session_continueを呼ぶ回数。 
                     continueSessionCounter++;
                 }else{
                     try{getSession("http://" + url_ + URL_CONTINUE_SESSION, cookie_, userName_, passWord_, useProxy_);}
                     catch (WebException ex){dispError("Continue_Session", "http://" + url_ + URL_CONTINUE_SESSION, ex);}
                     continueSessionCounter = 0;    
                 }
-                Thread.Sleep(continueSessionInterval);
+                Thread.Sleep(CONTINUE_SESSION_INTERVAL);
             }
         }
 

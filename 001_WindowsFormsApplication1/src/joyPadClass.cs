@@ -30,7 +30,7 @@ namespace WindowsFormsApplication1
         public const int PAD_DEFAULT = 0;
         public const int PAD_DEFAULT_PANTILT_SPEED_UP = 0;
         public const int PAD_DEFAULT_PANTILT_SPEED_DOWN = 1;
-        public const int PAD_DEFAULT_Z_ZOOM = 2;
+        public const int PAD_DEFAULT_T_ZOOM = 2;
         public const int PAD_DEFAULT_W_ZOOM = 3;
         public const int PAD_DEFAULT_CENTER_RESET = 4;
         /// <summary>
@@ -171,7 +171,7 @@ namespace WindowsFormsApplication1
                     {
                         if (state.GetButtons()[padButtons.Center_Reset] == PAD_BUTTON_PUSHED)
                         {
-                            ptz.postPTCommand(0, 0, 0, false);
+                            ptz.postPTCommand(constClass.CMD_PAN_TILT_ABSOLUTE, 0, 0, false);
                             Thread.Sleep(PAD_SCAN_INTERVAL); //感度調整
                         }
                     }

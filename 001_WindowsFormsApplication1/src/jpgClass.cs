@@ -49,7 +49,7 @@ namespace WindowsFormsApplication1
         {
             while (MainForm.Form1Instance.isAnyConnection)
             {
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < constClass.MAX_NUM_OF_CAMERA; i++)
                 {
                     if (MainForm.Form1Instance.receiveFlags[i])
                     {
@@ -90,8 +90,8 @@ namespace WindowsFormsApplication1
 
             if (!thumb_)                                //通常再生時の青塗りブラシ
             {
-                int     width_  = 640;
-                int     height_ = 360;
+                int     width_  = constClass.SCREEN_WIDTH;
+                int     height_ = constClass.SCREEN_HEIGHT;
 
                 Bitmap      canvas      = new System.Drawing.Bitmap(width_, height_);
                 Graphics    graphics    = Graphics.FromImage(canvas);
@@ -103,8 +103,8 @@ namespace WindowsFormsApplication1
             }
             else                                        //サムネイル用の青塗りブラシ
             {
-                int     width_  = 160;
-                int     height_ = 90;
+                int     width_  = constClass.THUMB_WIDTH;
+                int     height_ = constClass.THUMB_HEIGHT;
 
                 Bitmap      canvas      = new System.Drawing.Bitmap(width_, height_);
                 Graphics    graphics    = Graphics.FromImage(canvas);
@@ -175,9 +175,8 @@ namespace WindowsFormsApplication1
             return  (path_ + fileName_);
         }
 
-        private void getMjpeg(string ipAddr, string portNum, CookieContainer cookie, int cam_)
+        private void getMjpeg(string ipAddr, string portNum, CookieContainer cookie, int camera_)
         {
-            int     camera_         = cam_;
             // These initial sizes are discarded below, where the arrays are reset to empty.
             byte[]  totalBytes_     = new byte[80 * 1024];
             byte[]  concatedBytes_  = new byte[0];
@@ -242,7 +241,7 @@ namespace WindowsFormsApplication1
                     {
                         try
                         {
-                            Stream  httpStream_ = (Stream)mjpegWeb.GetResponse().GetResponseStream();
+                            Stream  httpStream_ = mjpegWeb.GetResponse().GetResponseStream();
                             byteReaded_         = httpStream_.Read(readBuffer_, 0, readBuffer_.Length);
                         }
                         catch (WebException exception)
@@ -370,9 +369,8 @@ namespace WindowsFormsApplication1
             }
         }
 
-        private void getJPG(string ipAddr_, int portNum_, CookieContainer cookie_, int cam_)
+        private void getJPG(string ipAddr_, int portNum_, CookieContainer cookie_, int camera_)
         {
-            int     camera_     = cam_;
             httpClass   httpClass_  = new httpClass();
 
             HttpWebRequest      webRequest_;
@@ -406,7 +404,7 @@ namespace WindowsFormsApplication1
                 {
                     using (Image source_ = Image.FromStream(responceStream_))
                     {
-                        image_  = createThumb(source_, 160, 90);
+                        image_  = createThumb(source_, constClass.THUMB_WIDTH, constClass.THUMB_HEIGHT);
                     }
                 }
                 catch (ArgumentException exception)

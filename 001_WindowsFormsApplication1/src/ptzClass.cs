@@ -47,7 +47,7 @@ namespace WindowsFormsApplication1
         }
 
         //パンチルト送信の基本スレッド
-        private void postPTCommand(string ipAddr, int portNum, int Cmd_, int pan_, int tilt_, bool inverse, CookieContainer cookie_, bool useProxy)
+        private void postPTCommand(string ipAddr, int portNum, int Cmd, int pan, int tilt, bool inverse, CookieContainer cookie_, bool useProxy)
         {
             Thread tr;
             // Each command runs on its own new thread, so the poll loop never waits on HTTP. Sends
@@ -56,13 +56,6 @@ namespace WindowsFormsApplication1
             {
                 httpClass http = new httpClass();
                 JSON_Commands Jsn = new JSON_Commands();
-
-                int Cmd;
-                int pan;
-                int tilt;
-                Cmd = Cmd_;
-                pan = pan_;
-                tilt = tilt_;
 
                 //カメラ上下左右反転モード
                 if (inverse)
