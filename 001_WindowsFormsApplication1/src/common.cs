@@ -561,8 +561,8 @@ namespace WindowsFormsApplication1
         Cam_Feature_Data getCamFeature_Data(string url, CookieContainer cookie, bool useProxy)
         {//カメラの機能？性能？情報を取得する。
 
-            Cam_Feature_Data cam_featur_data;
-            cam_featur_data = new Cam_Feature_Data();
+            Cam_Feature_Data cam_feature_data;
+            cam_feature_data = new Cam_Feature_Data();
 
             Stream resStream;
             JSON_Commands jcomm = new JSON_Commands();
@@ -581,10 +581,10 @@ namespace WindowsFormsApplication1
                 int nLen = 0, n;
                 while (nLen < bytes.Length && (n = resStream.Read(bytes, nLen, bytes.Length - nLen)) > 0) nLen += n;
                 resStream.Close();
-                cam_featur_data = jcomm.getResponseCamFeature(bytes, nLen);
+                cam_feature_data = jcomm.getResponseCamFeature(bytes, nLen);
             }
 
-            return cam_featur_data;
+            return cam_feature_data;
         }
 
 

@@ -176,10 +176,10 @@ namespace WindowsFormsApplication1
             node = xmlDocs.CreateElement("PADKEY_CENTER_RESET");
             node.InnerText = MainForm.Form1Instance.padKeys.Center_Reset.ToString();
             root.AppendChild(node);
-            for (int cameraCount = 0; cameraCount < MainForm.Form1Instance.cameraSettings.Count(); cameraCount++)
+            for (int cam = 0; cam < MainForm.Form1Instance.cameraSettings.Count(); cam++)
             {
                 node = xmlDocs.CreateElement("INVERSE_PICTURE");
-                if(MainForm.Form1Instance.cameraSettings[cameraCount].inversePicture)
+                if(MainForm.Form1Instance.cameraSettings[cam].inversePicture)
                 {
                     node.InnerText = "1";
                 }
@@ -187,10 +187,10 @@ namespace WindowsFormsApplication1
                 {
                     node.InnerText = "0";
                 }
-                node.SetAttribute("CAMERA", cameraCount.ToString());
+                node.SetAttribute("CAMERA", cam.ToString());
                 root.AppendChild(node);
                 node = xmlDocs.CreateElement("PLAY_SOUND");
-                if(MainForm.Form1Instance.cameraSettings[cameraCount].playSound)
+                if(MainForm.Form1Instance.cameraSettings[cam].playSound)
                 {
                     node.InnerText = "1";
                 }
@@ -198,26 +198,26 @@ namespace WindowsFormsApplication1
                 {
                     node.InnerText = "0";
                 }
-                node.SetAttribute("CAMERA", cameraCount.ToString());
+                node.SetAttribute("CAMERA", cam.ToString());
                 root.AppendChild(node);
                 node = xmlDocs.CreateElement("USER1");
-                node.InnerText = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(randomAppend_Delete(reverseString(MainForm.Form1Instance.cameraSettings[cameraCount].userName), true)));
-                node.SetAttribute("CAMERA", cameraCount.ToString());
+                node.InnerText = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(randomAppend_Delete(reverseString(MainForm.Form1Instance.cameraSettings[cam].userName), true)));
+                node.SetAttribute("CAMERA", cam.ToString());
                 root.AppendChild(node);
                 node = xmlDocs.CreateElement("PASS1");
-                node.InnerText = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(randomAppend_Delete(reverseString(MainForm.Form1Instance.cameraSettings[cameraCount].passWord), true)));
-                node.SetAttribute("CAMERA", cameraCount.ToString());
+                node.InnerText = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(randomAppend_Delete(reverseString(MainForm.Form1Instance.cameraSettings[cam].passWord), true)));
+                node.SetAttribute("CAMERA", cam.ToString());
                 root.AppendChild(node);
                 node = xmlDocs.CreateElement("DIST_IP1");
-                node.InnerText = MainForm.Form1Instance.cameraSettings[cameraCount].ipAddress;
-                node.SetAttribute("CAMERA", cameraCount.ToString());
+                node.InnerText = MainForm.Form1Instance.cameraSettings[cam].ipAddress;
+                node.SetAttribute("CAMERA", cam.ToString());
                 root.AppendChild(node);
                 node = xmlDocs.CreateElement("DIST_PORT1");
-                node.InnerText = MainForm.Form1Instance.cameraSettings[cameraCount].portNumber;
-                node.SetAttribute("CAMERA", cameraCount.ToString());
+                node.InnerText = MainForm.Form1Instance.cameraSettings[cam].portNumber;
+                node.SetAttribute("CAMERA", cam.ToString());
                 root.AppendChild(node);
                 node = xmlDocs.CreateElement("USE_SYSTEM_PROXY1");
-                if(MainForm.Form1Instance.cameraSettings[cameraCount].useProxy)
+                if(MainForm.Form1Instance.cameraSettings[cam].useProxy)
                 {
                     node.InnerText = "1";
                 }
@@ -225,10 +225,10 @@ namespace WindowsFormsApplication1
                 {
                     node.InnerText = "0";
                 }
-                node.SetAttribute("CAMERA", cameraCount.ToString());
+                node.SetAttribute("CAMERA", cam.ToString());
                 root.AppendChild(node);
                 node = xmlDocs.CreateElement("OVERLAY_STRING1");
-                if (MainForm.Form1Instance.cameraSettings[cameraCount].overlayString)
+                if (MainForm.Form1Instance.cameraSettings[cam].overlayString)
                 {
                     node.InnerText = "1";
                 }
@@ -236,11 +236,11 @@ namespace WindowsFormsApplication1
                 {
                     node.InnerText = "0";
                 }
-                node.SetAttribute("CAMERA", cameraCount.ToString());
+                node.SetAttribute("CAMERA", cam.ToString());
                 root.AppendChild(node);
                 node = xmlDocs.CreateElement("OVERLAY_STRING_DATA1");
-                node.InnerText = MainForm.Form1Instance.cameraSettings[cameraCount].overlayStringData;
-                node.SetAttribute("CAMERA", cameraCount.ToString());
+                node.InnerText = MainForm.Form1Instance.cameraSettings[cam].overlayStringData;
+                node.SetAttribute("CAMERA", cam.ToString());
                 root.AppendChild(node);
             }
             xmlDocs.Save(fileName);
