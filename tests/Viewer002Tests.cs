@@ -150,6 +150,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ManySearchesAtOnceEndTheirListenersAndLeaveTheProgramRunning()
+        {
+            // As in program 001: an Abort that met a listener as it ended took the process down.
+            var searches = Enumerable.Range(0, 3).Select(k => new System.Threading.Thread(() =>
+            {
+                for (int round = 0; round < 400; round++)
+                    new camSearchClass().searchCamera("127.0.0.1", 7874, 51000 + 50 * k, 4, 5);
+            })).ToList();
+            searches.ForEach(search => search.Start());
+            Assert.All(searches, search => Assert.True(search.Join(60000)));
+        }
+
+        [Fact]
         public void DoubleClickOnTheMovieWindowTogglesFullScreen()
         {
             using (var app = new Viewer())

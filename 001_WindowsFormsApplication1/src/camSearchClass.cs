@@ -194,12 +194,13 @@ namespace WindowsFormsApplication1
 
             ms.Close();
 
-            // Closing before Abort wakes each listener out of its blocking Receive.
+            // Closing wakes each listener out of its blocking Receive, and it ends; the search waits
+            // for that, as an Abort that meets a listener while it ends crashes Mono.
             foreach (UdpClient udp in sendUdps)
                 udp.Close();
 
             foreach (Thread polling in pollings)
-                polling.Abort();
+                polling.Join();
 
             ipe = null;
             remoteEP = null;

@@ -247,7 +247,7 @@ namespace WindowsFormsApplication1
             sendUdps.ForEach(udp => udp.Close());
             // 2回目
             sendUdps.ForEach(udp => udp.Close());
-            listenerThreads.ForEach(listenerThread => listenerThread.Abort());
+            listenerThreads.ForEach(listenerThread => listenerThread.Join());
 
             // インスタンス・スレッドクリア
             remoteEP = null;
