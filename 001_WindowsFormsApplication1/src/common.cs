@@ -233,6 +233,16 @@ namespace WindowsFormsApplication1
             }
         }
 
+        // Reads a reply until it ends or the buffer is full, and closes it; the count of bytes
+        // read. A single Read may return only part of a reply.
+        int readReply(Stream resStream, byte[] buffer)
+        {
+            int nLen = 0, n;
+            while (nLen < buffer.Length && (n = resStream.Read(buffer, nLen, buffer.Length - nLen)) > 0) nLen += n;
+            resStream.Close();
+            return nLen;
+        }
+
         public CookieContainer getSession()
         {//Session取得
             int cam = MainForm.Form1Instance.selectedCamera;
@@ -413,9 +423,7 @@ namespace WindowsFormsApplication1
                 resStream = null;
             }
             if(resStream != null){
-                int nLen = 0, n;
-                while (nLen < bytesFromGetPTZ.Length && (n = resStream.Read(bytesFromGetPTZ, nLen, bytesFromGetPTZ.Length - nLen)) > 0) nLen += n;
-                resStream.Close();
+                int nLen = readReply(resStream, bytesFromGetPTZ);
                 presetData = jcomm.getResponsePTZ(bytesFromGetPTZ, nLen);
             }
 
@@ -445,9 +453,7 @@ namespace WindowsFormsApplication1
             }
             
             if(resStream != null){
-                int nLen = 0, n;
-                while (nLen < bytesFromGetCamAutoStatus.Length && (n = resStream.Read(bytesFromGetCamAutoStatus, nLen, bytesFromGetCamAutoStatus.Length - nLen)) > 0) nLen += n;
-                resStream.Close();
+                int nLen = readReply(resStream, bytesFromGetCamAutoStatus);
                 camAutoStatus = jcomm.getResponseCamAutoStatus(bytesFromGetCamAutoStatus, nLen);
             }
 
@@ -548,9 +554,7 @@ namespace WindowsFormsApplication1
             }
             
             if(resStream != null){
-                    int nLen = 0, n;
-                    while (nLen < bytesFromGetCamStatus.Length && (n = resStream.Read(bytesFromGetCamStatus, nLen, bytesFromGetCamStatus.Length - nLen)) > 0) nLen += n;
-                    resStream.Close();
+                    int nLen = readReply(resStream, bytesFromGetCamStatus);
                     camStatus = jcomm.getResponseCamStatus(bytesFromGetCamStatus, nLen);
             }
 
@@ -578,9 +582,7 @@ namespace WindowsFormsApplication1
             }
 
             if(resStream != null){
-                int nLen = 0, n;
-                while (nLen < bytes.Length && (n = resStream.Read(bytes, nLen, bytes.Length - nLen)) > 0) nLen += n;
-                resStream.Close();
+                int nLen = readReply(resStream, bytes);
                 cam_feature_data = jcomm.getResponseCamFeature(bytes, nLen);
             }
 
