@@ -48,13 +48,7 @@ namespace Tests
         {
             // Each search ends its listeners. An Abort that met a listener as it ended took the
             // process down within a few hundred searches under Mono.
-            var searches = Enumerable.Range(0, 3).Select(k => new System.Threading.Thread(() =>
-            {
-                for (int round = 0; round < 400; round++)
-                    new camSearchClass().searchCamera("127.0.0.1", camSearchClass.MULTICAST_PORT, 51000 + 50 * k, 4, 5);
-            })).ToList();
-            searches.ForEach(search => search.Start());
-            Assert.All(searches, search => Assert.True(search.Join(60000)));
+            Ui.ThreeAtOnce(k => new camSearchClass().searchCamera("127.0.0.1", camSearchClass.MULTICAST_PORT, 51000 + 50 * k, 4, 5));
         }
 
         [Fact]

@@ -129,6 +129,20 @@ namespace Tests
             return listed;
         }
 
+        /// <summary>
+        /// Runs the action on three threads at once, each 400 times over with its thread's number
+        /// (0 to 2), and waits for all three to end.
+        /// </summary>
+        public static void ThreeAtOnce(Action<int> action)
+        {
+            var threads = Enumerable.Range(0, 3).Select(k => new Thread(() =>
+            {
+                for (int round = 0; round < 400; round++) action(k);
+            })).ToList();
+            threads.ForEach(thread => thread.Start());
+            Assert.All(threads, thread => Assert.True(thread.Join(60000)));
+        }
+
         public class Dialog
         {
             public bool Seen;

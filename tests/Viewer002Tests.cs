@@ -153,13 +153,7 @@ namespace Tests
         public void ManySearchesAtOnceEndTheirListenersAndLeaveTheProgramRunning()
         {
             // As in program 001: an Abort that met a listener as it ended took the process down.
-            var searches = Enumerable.Range(0, 3).Select(k => new System.Threading.Thread(() =>
-            {
-                for (int round = 0; round < 400; round++)
-                    new camSearchClass().searchCamera("127.0.0.1", 7874, 51000 + 50 * k, 4, 5);
-            })).ToList();
-            searches.ForEach(search => search.Start());
-            Assert.All(searches, search => Assert.True(search.Join(60000)));
+            Ui.ThreeAtOnce(k => new camSearchClass().searchCamera("127.0.0.1", 7874, 51000 + 50 * k, 4, 5));
         }
 
         [Fact]
